@@ -1,0 +1,11 @@
+using TorroZo.Common;
+
+namespace TorroZo.Common.Accounts
+{
+    /// <summary>
+    /// Typed collection of contacts.
+    /// </summary>
+    public class ContactCollection : BaseEntityCollection<Contact>
+    {
+    }
+}

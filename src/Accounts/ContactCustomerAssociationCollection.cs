@@ -1,0 +1,11 @@
+using TorroZo.Common;
+
+namespace TorroZo.Common.Accounts
+{
+    /// <summary>
+    /// Typed collection of contact-customer associations.
+    /// </summary>
+    public class ContactCustomerAssociationCollection : BaseEntityCollection<ContactCustomerAssociation>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TorroZo.Common;
+
+namespace TorroZo.Common.Accounts
+{
+    /// <summary>
+    /// Typed collection of merchant accounts.
+    /// </summary>
+    public class MerchantAccountCollection : BaseEntityCollection<MerchantAccount>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TorroZo.Common;
+
+namespace TorroZo.Common.Accounts
+{
+    /// <summary>
+    /// Typed collection of role claims.
+    /// </summary>
+    public class RoleClaimCollection : BaseEntityCollection<RoleClaim>
+    {
+    }
+}

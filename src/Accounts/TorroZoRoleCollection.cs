@@ -1,0 +1,11 @@
+using TorroZo.Common;
+
+namespace TorroZo.Common.Accounts
+{
+    /// <summary>
+    /// Typed collection of roles.
+    /// </summary>
+    public class TorroZoRoleCollection : BaseEntityCollection<TorroZoRole>
+    {
+    }
+}

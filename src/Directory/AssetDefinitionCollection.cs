@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Directory;
+
+/// <summary>
+/// Typed collection of asset definitions.
+/// </summary>
+public class AssetDefinitionCollection : BaseEntityCollection<AssetDefinition>
+{
+}

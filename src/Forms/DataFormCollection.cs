@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Forms;
+
+/// <summary>
+/// Typed collection of data forms.
+/// </summary>
+public class DataFormCollection : BaseEntityCollection<DataForm>
+{
+}

@@ -1,0 +1,40 @@
+using Microsoft.Extensions.Logging;
+using TorroZo.Common.Platform;
+
+namespace TorroZo.Common.Global;
+
+public class PlatformAppConfig: BaseAppConfig
+{
+    /// <summary>
+    /// Public fields rather than properties, so they can be overwritten per instance after
+    /// construction.
+    /// </summary>
+    public int AppClientAccessTokenExpiryInMinutes = 15;
+    public int AppClientRefreshTokenExpiryInDays = 30;
+    public PlatformAppConfig(string jsonConfig, ILogger? logger = null) : base(CoreApp.Platform, jsonConfig, logger)
+    {
+        
+    }
+
+    /// <summary>
+    /// This is a fixed placeholder value, and the same string is returned for every instance.
+    /// </summary>
+    public string AppClientGlobalSecretKey => "YOUR_APP_CLIENT_GLOBAL_SECRET_KEY";
+    public string AppClientTorroZoApiIssuer => "torrozo-platform";
+    
+}
+
+public static class PlatformPresets
+{
+    public static class Nexus
+    {
+        /// <summary>
+        /// HTTP header names shared between the apps; changing one requires both the sender and the
+        /// reader to change together.
+        /// </summary>
+        public const string SiteIdHeaderName = "oes-id";
+        public const string SiteFqdnHeaderName = "oes-fqdn";
+        public const string OperatingSalesChannelIdHeaderName = "oe-os-id";
+        public const string OperatingAccountIdHeaderName = "oe-oa-id";
+    }
+}

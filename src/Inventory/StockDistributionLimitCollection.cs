@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Inventory;
+
+/// <summary>
+/// Typed collection of stock distribution limits.
+/// </summary>
+public class StockDistributionLimitCollection : BaseEntityCollection<StockDistributionLimit>
+{
+}

@@ -1,0 +1,24 @@
+namespace TorroZo.Common.Marketing
+{
+    /// <summary>
+    /// Join row linking one lead to one campaign in the Leads_Campaigns table.
+    /// </summary>
+    [TorroZo.Restme.Data.RestmeDbCollection("Leads_Campaigns")]
+    public class LeadCampaignAssociation : TorroZo.Restme.Data.BaseEntity
+    {
+        [TorroZo.Restme.Data.DbColumn]
+        public long LeadId { get; set; }
+        [TorroZo.Restme.Data.DbColumn]
+        public long CampaignId { get; set; }
+        
+        /// <summary>
+        /// Not marked DbColumn, so this timestamp is not persisted with the row.
+        /// </summary>
+        public DateTime CreatedOnUtc { get; set; }
+    }
+    
+    public class LeadCampaignAssociationCollection : TorroZo.Restme.Data.BaseEntityCollection<LeadCampaignAssociation>
+    {
+    }
+    
+}

@@ -1,0 +1,6 @@
+namespace TorroZo.Common.Messaging;
+
+/// <summary>
+/// Collection type for webhooks.
+/// </summary>
+public class WebhookCollection : BaseEntityCollection<Webhook>;

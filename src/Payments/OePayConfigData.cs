@@ -1,0 +1,86 @@
+using TorroZo.Common.Payments.Enums;
+using Stripe;
+
+namespace TorroZo.Common.Payments;
+
+/// <summary>
+/// Merchant onboarding details for a connected payment account.
+/// </summary>
+public class OePayConfigData
+{
+    public string? Id { get; set; }
+    public PayoutBankAccount? PayoutBankAccount { get; set; }
+    public string? BusinessName { get; set; }
+    public BusinessType BusinessType { get; set; }
+    public string? BusinessCompanyNumber { get; set; }
+    public string? BusinessVatNumber { get; set; }
+    public string? BusinessAddressLine1 { get; set; }
+    public string? BusinessAddressLine2 { get; set; }
+    public string? BusinessAddressPostcode { get; set; }
+    public string? BusinessAddressCity { get; set; }
+    public bool ChargeEnabled { get; set; }
+    public bool PayoutEnabled { get; set; }
+    public string? Country { get; set; }
+    public string? DefaultCurrency { get; set; }
+    public BusinessOwner[]? Owners { get; set; }
+    public AdditionalVerificationDetail[]? AdditionalVerifications { get; set; }
+
+    public string? PayoutStatementDescriptor { get; set; }
+    public string? StatementDescriptor { get; set; }
+    public bool IsManagedAccount { get; set; }
+    /// <summary>
+    /// Record of terms-of-service acceptance: time, IP and user agent.
+    /// </summary>
+    public DateTime? TosAgreedDateTime { get; set; }
+    public string? TosAgreedWithIp { get; set; }
+    public string? TosAgreedWithUserAgent { get; set; }
+
+    /// <summary>
+    /// Returns null when there are no owners, so onboarding does not go ahead without an owner.
+    /// </summary>
+    public AccountCreateOptions? ToStripeCreateAccountOptions()
+    {
+        if (Owners == null || Owners.Length == 0)
+            return null;
+
+        var accountOptions = new AccountCreateOptions
+        {
+        };
+
+        return accountOptions;
+    }
+}
+
+public class PayoutBankAccount
+{
+    public string? RoutingNumber { get; set; }
+    public string? AccountNumber { get; set; }
+    public string? Country { get; set; }
+    public string? Currency { get; set; }
+    public string? AccountHolderType { get; set; }
+}
+
+public class BusinessOwner
+{
+    public string? FirstName { get; set; }
+    public string? LastName { get; set; }
+    /// <summary>
+    /// Date of birth is stored as separate day, month and year numbers.
+    /// </summary>
+    public int DobDay { get; set; }
+    public int DobMonth { get; set; }
+    public int DobYear { get; set; }
+    public string? PersonIdentityNumber { get; set; }
+    
+    public string? OwnerAddressLine1 { get; set; }
+    public string? OwnerAddressLine2 { get; set; }
+    public string? OwnerAddressPostcode { get; set; }
+    public string? OwnerAddressCity { get; set; }
+}
+
+public class AdditionalVerificationDetail
+{
+    public string? Message { get; set; }
+    public DateTime DueBy { get; set; }
+    public string? Status { get; set; }
+}

@@ -1,0 +1,11 @@
+using TorroZo.Restme.Query;
+
+namespace TorroZo.Common.Products;
+
+/// <summary>
+/// A null ProductId means no product filter is applied.
+/// </summary>
+public class ProductAttributeValueQuery : BaseQuery
+{
+    public long? ProductId { get; set; }
+}

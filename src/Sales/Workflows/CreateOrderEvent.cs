@@ -1,0 +1,13 @@
+using TorroZo.Common.Workflows;
+
+namespace TorroZo.Common.Sales.Workflows;
+
+/// <summary>
+/// Workflow event created when a new order is submitted.
+/// Carries the order creation request.
+/// </summary>
+public class CreateOrderEvent: WorkflowEvent
+{
+    /// <summary>Fully populated creation request from the checkout / cart session.</summary>
+    public required SalesOrderCreationRequest SalesOrderCreationRequest { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Subscriptions;
+
+/// <summary>
+/// Collection of subscription plan records.
+/// </summary>
+public class SubscriptionCollection : BaseEntityCollection<Subscription>
+{
+}

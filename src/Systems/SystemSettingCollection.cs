@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Systems;
+
+/// <summary>
+/// Collection of system setting records.
+/// </summary>
+public class SystemSettingCollection : BaseEntityCollection<SystemSetting>
+{
+}

@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Tags;
+
+/// <summary>
+/// Collection of project tag records.
+/// </summary>
+public class ProjectEntityTagCollection : BaseEntityCollection<ProjectEntityTag>
+{
+}

@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Tags;
+
+/// <summary>
+/// Collection of task tag records.
+/// </summary>
+public class TaskEntityTagCollection : BaseEntityCollection<TaskEntityTag>
+{
+}

@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Users;
+
+/// <summary>
+/// Typed collection of token records.
+/// </summary>
+public class AppTokenCollection : BaseEntityCollection<AppToken>
+{
+}

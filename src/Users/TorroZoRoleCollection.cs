@@ -1,0 +1,8 @@
+namespace TorroZo.Common.Users;
+
+/// <summary>
+/// Typed collection of role records.
+/// </summary>
+public class TorroZoRoleCollection : BaseEntityCollection<TorroZoRole>
+{
+}
