@@ -1,5 +1,3 @@
-using TorroZo.Common.Enums;
-using TorroZo.Common.Extensions;
 
 namespace TorroZo.Common.Accounts
 {

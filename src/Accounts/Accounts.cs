@@ -1,6 +1,5 @@
 using TorroZo.Common.Brands;
 using TorroZo.Restme.Attributes;
-using TorroZo.Restme.Collections;
 using TorroZo.Restme.Utils;
 
 namespace TorroZo.Common.Accounts;

@@ -1,6 +1,4 @@
 using System;
-using TorroZo.Restme.Absdbc;
-using TorroZo.Restme.Absdbc.SqlBuilder;
 
 namespace TorroZo.Common.Accounts;
 
@@ -9,7 +7,7 @@ namespace TorroZo.Common.Accounts;
 /// return the newest Id first.
 /// </summary>
 [RestmeTable("TorroZoAccounts", DefaultOrderByClauseInQuery = "Id desc")]
-[Workflows.WorkflowEntity(entityType:"TorroZoAccount")]
+[Workflows.WorkflowEntity(name:"TorroZoAccount")]
 public class TorroZoAccount : BaseEntity
 {
     [RestmeDbColumn(RestmeDbColumnType.Normal, columnName: "Name")]

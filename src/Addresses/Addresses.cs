@@ -1,7 +1,6 @@
 using TorroZo.Common.Accounts;
 using TorroZo.Common.Customers;
 using TorroZo.Common.Directory;
-using TorroZo.Restme.Collections;
 using TorroZo.Restme.Utils;
 
 namespace TorroZo.Common.Addresses;

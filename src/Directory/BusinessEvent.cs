@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 namespace TorroZo.Common.Directory;
 
@@ -21,7 +20,7 @@ public class BusinessEvent : BaseEntity
     public BusinessEventType EventType { get; set; }
 
     [DbColumn]
-    public BusinessPriority Priority { get; set; }
+    public GeneralPriority Priority { get; set; }
 
     [DbColumn]
     public DateTime CreatedOnUtc { get; set; }

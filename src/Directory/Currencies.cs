@@ -1,7 +1,5 @@
 using TorroZo.Common.Accounts;
 using TorroZo.Restme.Attributes;
-using TorroZo.Restme.Collections;
-using TorroZo.Restme.Constants;
 using TorroZo.Restme.Utils;
 
 namespace TorroZo.Common.Directory;

@@ -1,4 +1,3 @@
-using TorroZo.Restme.Collections;
 using TorroZo.Restme.Utils;
 
 namespace TorroZo.Common.Directory;

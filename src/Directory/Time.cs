@@ -12,3 +12,15 @@ public class TimePeriod : BaseEntity
 public class TimePeriodCollection : BaseEntityCollection<TimePeriod>
 {
 }
+
+/// <summary>
+/// The unit a recurrence or subscription repeats by; None (0) means no period is set.
+/// </summary>
+public enum RecurringCyclePeriod
+{
+    None = 0,
+    Day = 10,
+    Week = 20,
+    Month = 30,
+    Year = 40
+}

@@ -1,5 +1,4 @@
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 namespace TorroZo.Common.Dropshipping;
 

@@ -1,6 +1,5 @@
 using TorroZo.Common.Directory;
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 namespace TorroZo.Common.Entities;
 
@@ -11,7 +10,7 @@ namespace TorroZo.Common.Entities;
 public class EntityCategory : Category
 {
     [DbColumn]
-    public EntityType EntityType { get; set; }
+    public virtual EntityType EntityType { get; set; }
 
     [DbColumn]
     public int LevelOfDepth { get; set; }

@@ -1,7 +1,6 @@
 using System;
 using TorroZo.Common.Forms.FormIo;
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 namespace TorroZo.Common.Forms;
 

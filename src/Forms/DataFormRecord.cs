@@ -4,7 +4,6 @@ using System.Dynamic;
 using Newtonsoft.Json;
 
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 #pragma warning disable CS8618
 namespace TorroZo.Common.Forms;

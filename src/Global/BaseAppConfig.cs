@@ -1,8 +1,6 @@
-using TorroZo.Common.Extensions;
 using TorroZo.Common.Helpers;
 using TorroZo.Common.Infrastructure;
 using TorroZo.Restme;
-using TorroZo.Restme.Core;
 using Newtonsoft.Json;
 using Microsoft.Extensions.Logging;
 using System.Collections.Concurrent;

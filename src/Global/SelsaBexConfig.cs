@@ -10,7 +10,7 @@ public class SelsaBexConfig
             /// Account ids recognised as preset platform accounts; the string must be a valid
             /// DbObjectId value.
             /// </summary>
-            public static readonly DbObjectId[] PredefinedPlatformAccountIds =
+            public static readonly RestmeObjectId[] PredefinedPlatformAccountIds =
             [
                 new("68e15c45eccc15c6b35f84c0")
             ];

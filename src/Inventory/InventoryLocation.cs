@@ -1,4 +1,3 @@
-using TorroZo.Restme.Data;
 using TorroZo.Common.Entities;
 
 namespace TorroZo.Common.Inventory

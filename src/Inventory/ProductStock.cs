@@ -1,4 +1,3 @@
-using TorroZo.Restme.Data;
 
 namespace TorroZo.Common.Inventory
 {

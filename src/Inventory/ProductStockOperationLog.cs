@@ -1,6 +1,5 @@
 using System;
 using TorroZo.Restme;
-using TorroZo.Restme.EntityMapping;
 
 namespace TorroZo.Common.Inventory;
 

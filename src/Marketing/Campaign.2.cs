@@ -1,5 +1,4 @@
 using TorroZo.Restme;
-using TorroZo.Restme.Data;
 
 namespace TorroZo.Common.Marketing
 {

@@ -5,30 +5,30 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// One delivery of a campaign email to a target or lead, with open and click tracking.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Campaigns_Emails_Stats")]
-    public class CampaignEmailStats : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Campaigns_Emails_Stats")]
+    public class CampaignEmailStats : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn] public long EmailId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long TargetId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long LeadId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long TargetSegmentId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long LeadSegmentId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public DateTime SentOnUtc { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public bool IsRead { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public bool IsFailed { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public bool ViewedInBrowser { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public DateTime ReadOnUtc { get; set; }
+        [TorroZo.DbColumn] public long EmailId { get; set; }
+        [TorroZo.DbColumn] public long TargetId { get; set; }
+        [TorroZo.DbColumn] public long LeadId { get; set; }
+        [TorroZo.DbColumn] public long TargetSegmentId { get; set; }
+        [TorroZo.DbColumn] public long LeadSegmentId { get; set; }
+        [TorroZo.DbColumn] public DateTime SentOnUtc { get; set; }
+        [TorroZo.DbColumn] public bool IsRead { get; set; }
+        [TorroZo.DbColumn] public bool IsFailed { get; set; }
+        [TorroZo.DbColumn] public bool ViewedInBrowser { get; set; }
+        [TorroZo.DbColumn] public DateTime ReadOnUtc { get; set; }
         /// <summary>
         /// Per-delivery value that ties tracking requests back to this row.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn] public required string TrackingHash { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public int RetryCount { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public int OpenCount { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public DateTime LastOpenedOnUtc { get; set; }
+        [TorroZo.DbColumn] public required string TrackingHash { get; set; }
+        [TorroZo.DbColumn] public int RetryCount { get; set; }
+        [TorroZo.DbColumn] public int OpenCount { get; set; }
+        [TorroZo.DbColumn] public DateTime LastOpenedOnUtc { get; set; }
         /// <summary>
         /// Backing column for OpenDetails; the property below reads and writes this string.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn] public required string OpenDetailsJson { get; set; }
+        [TorroZo.DbColumn] public required string OpenDetailsJson { get; set; }
 
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace TorroZo.Common.Marketing
         }
     }
 
-    public class CampaignEmailStatsCollection : TorroZo.Restme.Data.BaseEntityCollection<CampaignEmailStats>
+    public class CampaignEmailStatsCollection : TorroZo.BaseEntityCollection<CampaignEmailStats>
     {
     }
 

@@ -3,12 +3,12 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// Join row linking one contact to one campaign in the Contacts_Campaigns table.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Contacts_Campaigns")]
-    public class ContactCampaignAssociation : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Contacts_Campaigns")]
+    public class ContactCampaignAssociation : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long ContactId { get; set; }
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long CampaignId { get; set; }
         
         /// <summary>
@@ -18,7 +18,7 @@ namespace TorroZo.Common.Marketing
         public DateTime CreatedOnUtc { get; set; }
     }
     
-    public class ContactCampaignAssociationCollection : TorroZo.Restme.Data.BaseEntityCollection<ContactCampaignAssociation>
+    public class ContactCampaignAssociationCollection : TorroZo.BaseEntityCollection<ContactCampaignAssociation>
     {
     }
     

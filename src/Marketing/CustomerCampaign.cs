@@ -3,12 +3,12 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// Join row linking one customer to one campaign in the Customers_Campaigns table.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Customers_Campaigns")]
-    public class CustomerCampaignAssociation : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Customers_Campaigns")]
+    public class CustomerCampaignAssociation : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long CustomerId { get; set; }
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long CampaignId { get; set; } 
         
         /// <summary>
@@ -18,7 +18,7 @@ namespace TorroZo.Common.Marketing
 
     }
     
-    public class CustomerCampaignAssociationCollection : TorroZo.Restme.Data.BaseEntityCollection<CustomerCampaignAssociation>
+    public class CustomerCampaignAssociationCollection : TorroZo.BaseEntityCollection<CustomerCampaignAssociation>
     {
     }
 

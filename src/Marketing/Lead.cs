@@ -1,7 +1,6 @@
 using TorroZo.Common.Workflows;
 
 using TorroZo.Restme;
-using TorroZo.Restme.Data;
 
 namespace TorroZo.Common.Marketing
 {

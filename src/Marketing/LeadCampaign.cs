@@ -3,12 +3,12 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// Join row linking one lead to one campaign in the Leads_Campaigns table.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Leads_Campaigns")]
-    public class LeadCampaignAssociation : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Leads_Campaigns")]
+    public class LeadCampaignAssociation : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long LeadId { get; set; }
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long CampaignId { get; set; }
         
         /// <summary>
@@ -17,7 +17,7 @@ namespace TorroZo.Common.Marketing
         public DateTime CreatedOnUtc { get; set; }
     }
     
-    public class LeadCampaignAssociationCollection : TorroZo.Restme.Data.BaseEntityCollection<LeadCampaignAssociation>
+    public class LeadCampaignAssociationCollection : TorroZo.BaseEntityCollection<LeadCampaignAssociation>
     {
     }
     

@@ -3,11 +3,11 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// Account-scoped source a lead can come from, referenced by Lead.LeadSourceId.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Leads_Sources")]
-    public class LeadSource : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Leads_Sources")]
+    public class LeadSource : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn] public long AccountId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] 
+        [TorroZo.DbColumn] public long AccountId { get; set; }
+        [TorroZo.DbColumn] 
         public required string Name { get; set; }
      
     }

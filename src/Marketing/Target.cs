@@ -3,7 +3,6 @@ using TorroZo.Common.Accounts;
 using TorroZo.Common.Workflows;
 
 using TorroZo.Restme;
-using TorroZo.Restme.Data;
 
 namespace TorroZo.Common.Marketing
 {
@@ -13,53 +12,53 @@ namespace TorroZo.Common.Marketing
     /// </summary>
     [RestmeDbCollection("Targets")]
     [WorkflowEntity("Target")]
-    public class Target : TorroZo.Restme.Data.BaseEntity
+    public class Target : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public DateTime CreatedOnUtc { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public DateTime UpdatedOnUtc { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn] public required string Description { get; set; }
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn] public required string Description { get; set; }
+        [TorroZo.DbColumn]
         public ContactSalutation Salutation { get; set; }
 
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.firstName","First Name")]
         public required string FirstName { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.lastName","Last Name")]
         public required string LastName { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.middleName","Middle Name")]
         public required string MiddleName { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Date,false, "target.dob","Date Of Birth")]
         public DateTime BirthDate { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn] public long PhotoFileItemId { get; set; }
+        [TorroZo.DbColumn] public long PhotoFileItemId { get; set; }
         
         
         /// <summary>
         /// This is the only workflow field whose second argument is true.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,true, "target.name","Name")]
         public required string Name { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.department","Department")]
         public required string Department { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Boolean,false, "target.doNotCall","Do Not Call")]
         public bool DoNotCall { get; set; }
         
@@ -68,7 +67,7 @@ namespace TorroZo.Common.Marketing
         /// Kept apart from DoNotCall so a recipient's own request can be told from a flag set by
         /// staff.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Boolean,false, "target.doNotCallRequestedByRecipient","Do Not Call Requested By Recipieent")]
         public bool DoNotCallRequestedByRecipient { get; set; }
         
@@ -77,12 +76,12 @@ namespace TorroZo.Common.Marketing
         /// When the recipient asked not to be called; a DateTime, so it holds a value even if no
         /// request was made.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.DateTime,false, "target.doNotCallRequestedByRecipientOnUtc","Do Not Call Requested By Recipient On Date")]
         public DateTime DoNotCallRequestedByRecipientOnUtc { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Boolean,false, "target.doNotEmail","Do Not Email")]
         public bool DoNotEmail { get; set; }
         
@@ -91,72 +90,72 @@ namespace TorroZo.Common.Marketing
         /// Kept apart from DoNotEmail so a recipient's own request can be told from a flag set by
         /// staff.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Boolean,false, "target.doNotEmailRequestedByRecipient","Do Not Email Requested By Recipient")]
         public bool DoNotEmailRequestedByRecipient { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.DateTime,false, "target.doNotEmailRequestedByRecipientOnUtc","Do Not Email Requeested By Recipient On Date")]
         public DateTime DoNotEmailRequestedByRecipientOnUtc { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.homePhoneNumber","Home Phone Number")]
         public required string HomePhoneNumber { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.workPhoneNumber","Work Phone Number")]
         public required string WorkPhoneNumber { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.mobilePhoneNumber","Mobile Phone Number")]
         public required string MobilePhoneNumber { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.faxNumber","Fax Number")]
         public required string FaxNumber { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn] 
+        [TorroZo.DbColumn] 
         [WorkflowEntityField(WorkflowEntityFieldValueType.String,false, "target.email","Email")]
         public required string Email { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn] public long PrimaryAddressId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long OwnerAccountId { get; set; }
+        [TorroZo.DbColumn] public long PrimaryAddressId { get; set; }
+        [TorroZo.DbColumn] public long OwnerAccountId { get; set; }
         
         /// <summary>
         /// Workflow key is target.associatedCampaignId, not target.campaignId; workflow rules refer
         /// to that key.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Numeric,false, "target.associatedCampaignId","CampaignId")]
         public long CampaignId { get; set; }
         
         
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         [WorkflowEntityField(WorkflowEntityFieldValueType.Numeric,false, "target.assignedToUserId","AssignedToUserId")]
         public long AssignedToUserId { get; set; }
         /// <summary>
         /// Ids and statuses of the lead, customer and contact this target was converted into.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn] public long ConvertedLeadId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public EntityStatus ConvertedLeadStatus { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long ConvertedCustomerId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public EntityStatus ConvertedCustomerStatus { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public long ConvertedContactId { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public EntityStatus ConvertedContactStatus { get; set; }
+        [TorroZo.DbColumn] public long ConvertedLeadId { get; set; }
+        [TorroZo.DbColumn] public EntityStatus ConvertedLeadStatus { get; set; }
+        [TorroZo.DbColumn] public long ConvertedCustomerId { get; set; }
+        [TorroZo.DbColumn] public EntityStatus ConvertedCustomerStatus { get; set; }
+        [TorroZo.DbColumn] public long ConvertedContactId { get; set; }
+        [TorroZo.DbColumn] public EntityStatus ConvertedContactStatus { get; set; }
         
         /// <summary>
         /// Stored copies of names for display next to CampaignId and AssignedToUserId.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn] public  required string CampaignName { get; set; }
+        [TorroZo.DbColumn] public  required string CampaignName { get; set; }
         
-        [TorroZo.Restme.Data.DbColumn] public  required string AssignedToUserContactFirstName { get; set; }
-        [TorroZo.Restme.Data.DbColumn] public  required string AssignedToUserContactLastName { get; set; }
+        [TorroZo.DbColumn] public  required string AssignedToUserContactFirstName { get; set; }
+        [TorroZo.DbColumn] public  required string AssignedToUserContactLastName { get; set; }
 
         /// <summary>
         /// Address lines have no DbColumn; they exist only for workflow fields and must be filled

@@ -3,21 +3,21 @@ namespace TorroZo.Common.Marketing
     /// <summary>
     /// Join row linking one target to one campaign in the Targets_Campaigns table.
     /// </summary>
-    [TorroZo.Restme.Data.RestmeDbCollection("Targets_Campaigns")]
-    public class TargetCampaignAssociation : TorroZo.Restme.Data.BaseEntity
+    [RestmeDbCollection("Targets_Campaigns")]
+    public class TargetCampaignAssociation : TorroZo.BaseEntity
     {
-        [TorroZo.Restme.Data.DbColumn]        
+        [TorroZo.DbColumn]        
         public long TargetId { get; set; }
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public long CampaignId { get; set; }
         /// <summary>
         /// Unlike the contact, customer and lead join rows, this timestamp is a mapped column.
         /// </summary>
-        [TorroZo.Restme.Data.DbColumn]
+        [TorroZo.DbColumn]
         public DateTime CreatedOnUtc { get; set; }
     }
     
-    public class TargetCampaignAssociationCollection : TorroZo.Restme.Data.BaseEntityCollection<TargetCampaignAssociation>
+    public class TargetCampaignAssociationCollection : TorroZo.BaseEntityCollection<TargetCampaignAssociation>
     {
     }
 

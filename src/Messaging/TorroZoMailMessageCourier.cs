@@ -1,5 +1,4 @@
 using MimeKit;
-using OE.Schema.Helpers.Parsers.FileObjects;
 
 
 namespace TorroZo.Common.Messaging

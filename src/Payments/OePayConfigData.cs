@@ -1,4 +1,3 @@
-using TorroZo.Common.Payments.Enums;
 using Stripe;
 
 namespace TorroZo.Common.Payments;

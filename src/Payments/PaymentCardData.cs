@@ -1,5 +1,4 @@
 using System;
-using TorroZo.Common.Enums.Payments;
 
 namespace TorroZo.Common.Payments
 {

@@ -1,6 +1,5 @@
 using TorroZo.Common.Inventory;
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 namespace TorroZo.Common.Products;
 
 /// <summary>

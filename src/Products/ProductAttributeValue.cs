@@ -1,6 +1,5 @@
 using TorroZo.Common.Entities;
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Products;
 

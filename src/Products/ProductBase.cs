@@ -1,7 +1,5 @@
 using Nest;
 using TorroZo.Common.Inventory;
-using TorroZo.Common.Products.Promoters;
-using TorroZo.Common.Products.Taxes;
 
 namespace TorroZo.Common.Products;
 

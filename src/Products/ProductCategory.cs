@@ -1,5 +1,4 @@
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 using TorroZo.Common.Directory;
 
 namespace TorroZo.Common.Products;

@@ -1,6 +1,5 @@
 using System;
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Products;
 

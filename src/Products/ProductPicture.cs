@@ -1,4 +1,3 @@
-using TorroZo.Restme.Dapper.Serialization;
 
 namespace TorroZo.Common.Products;
 

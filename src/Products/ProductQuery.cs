@@ -1,4 +1,3 @@
-using TorroZo.Restme.Query;
 
 namespace TorroZo.Common.Products;
 

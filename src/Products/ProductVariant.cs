@@ -2,7 +2,6 @@ using TorroZo.Common.Inventory;
 using TorroZo.Restme;
 using TorroZo.Common.Workflows;
 
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Products;
 

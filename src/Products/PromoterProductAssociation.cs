@@ -4,7 +4,6 @@ using TorroZo.Common.Sales;
 using TorroZo.Restme;
 using TorroZo.Common.Workflows;
 
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Products;
 

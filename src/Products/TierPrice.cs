@@ -1,6 +1,5 @@
 using TorroZo.Common.Directory;
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 using TorroZo.Common.Workflows;
 
 namespace TorroZo.Common.Products;

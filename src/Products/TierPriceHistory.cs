@@ -1,5 +1,4 @@
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Products;
 

@@ -1,6 +1,5 @@
 using TorroZo.Common.Workflows;
 using TorroZo.Restme;
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Projects;
 

@@ -1,9 +1,7 @@
 using System;
 using TorroZo.Common.Payments;
 using TorroZo.Restme;
-using TorroZo.Restme.Query;
 using TorroZo.Restme.Utils;
-using TorroZo.Restme.Utils.Metadata;
 
 namespace TorroZo.Common.Promotions;
 

@@ -1,5 +1,4 @@
 using System;
-using TorroZo.Common.CustomerCare.Tasks;
 using TorroZo.Common.Workflows;
 
 namespace TorroZo.Common.Sales;

@@ -1,5 +1,4 @@
 using TorroZo.Common.Entities;
-using TorroZo.Common.Media;
 
 namespace TorroZo.Common.Sales
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TorroZo.Common.Media;
 
 namespace TorroZo.Common.Sales;
 

@@ -5,7 +5,6 @@ using TorroZo.Common.Payments;
 using TorroZo.Common.Payments.Cash;
 using TorroZo.Common.Promotions;
 using TorroZo.Common.Shipping;
-using TorroZo.Common.StockInventoryV2;
 using TorroZo.Common.Workflows;
 using Newtonsoft.Json;
 

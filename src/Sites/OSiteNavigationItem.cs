@@ -1,8 +1,6 @@
 using TorroZo;
-using TorroZo.Common.DataProvider.Attributes;
 using TorroZo.Common.Directory;
 using TorroZo.Common.Entities;
-using TorroZo.Common.Enums;
 using TorroZo.Common.Storage;
 
 namespace TorroZo.Common.Sites;

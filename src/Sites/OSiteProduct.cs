@@ -1,5 +1,4 @@
 using TorroZo;
-using TorroZo.Common.DataProvider.Attributes;
 using TorroZo.Common.Directory;
 using TorroZo.Common.Products;
 

@@ -1,5 +1,4 @@
 using TorroZo;
-using TorroZo.Common.DataProvider.Attributes;
 using TorroZo.Common.Entities;
 
 namespace TorroZo.Common.Sites;

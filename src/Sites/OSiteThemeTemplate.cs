@@ -1,5 +1,4 @@
 using TorroZo;
-using TorroZo.Common.DataProvider.Attributes;
 
 namespace TorroZo.Common.Sites;
 

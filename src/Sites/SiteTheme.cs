@@ -1,4 +1,3 @@
-using TorroZo.Common.Deployment;
 using TorroZo.Common.Entities;
 
 namespace TorroZo.Common.Sites;

@@ -1,5 +1,4 @@
 using TorroZo.Common.Accounts;
-using TorroZo.Common.Deployment;
 
 namespace TorroZo.Common.Sites;
 

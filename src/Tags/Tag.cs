@@ -7,13 +7,13 @@ public class Tag : BaseEntity, ITag
   public string Name { get; set; }
 
   /// <summary>
-  /// Alias of the base Id, so setting either changes both.
+  /// Alias of the base LegacyId, so setting either changes both.
   /// </summary>
   public long TagId
 
   {
-    get => Id;
-    set => Id = value;
+    get => LegacyId;
+    set => LegacyId = value;
   }
 
   /// <summary>

@@ -13,7 +13,7 @@ public class BaseEntity {
   [RestmeDbId(RestmeDbIdType.TorroZoObjectId)]
   public RestmeObjectId Id { get; set; }
 
-  [DbColumn("id")] public long LegacyId { get; set; }
+  [DbColumn("id")] public virtual long LegacyId { get; set; }
 
   public EntityStatus Status { get; set; }
 
@@ -23,6 +23,17 @@ public class BaseEntity {
   [RestmeDbColumnIgnore] public int BaseSearchCount { get; set; } = default;
 
   [RestmeDbColumnIgnore] public Dictionary<string, object>? MetaData { get; set; } = default;
+
+  protected string _searchIndexId;
+
+  /// <summary>
+  /// The record's key in the search index: the one set, else the object id.
+  /// </summary>
+  [RestmeDbColumnIgnore]
+  public virtual string SearchIndexId {
+    get => _searchIndexId.IsNotNullOrEmpty() ? _searchIndexId : Id.ToString();
+    set => _searchIndexId = value;
+  }
 
   /// <summary>
   /// Both soft and permanent deletion count as deleted.

@@ -14,6 +14,7 @@ public class DbColumnAttribute : Attribute
     public bool       Required     { get; set; }
     public object     DefaultValue { get; set; }
     public RestmeDbType FieldType    { get; set; }
+    public RestmeDbColumnType ColumnType { get; set; }
 
     public DbColumnAttribute()
     {

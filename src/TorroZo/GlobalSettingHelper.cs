@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Configuration;
-using TorroZo.Common.SiteSettingSystem;
 using TorroZo.Common.Systems;
 
 namespace TorroZo;
@@ -33,5 +32,18 @@ public class GlobalSettingHelper : IGlobalSettingHelper
     public SystemSettingCollection LoadSystemSettings()
     {
         return new SystemSettingCollection(); 
+    }
+
+    /// <summary>
+    /// The first system setting of that name, or null.
+    /// </summary>
+    public SystemSetting GetSystemSetting(string settingName)
+    {
+        return LoadSystemSettings().FirstOrDefault(setting => setting.Name == settingName);
+    }
+
+    public string? GetSystemSettingValue(string settingName)
+    {
+        return GetSystemSetting(settingName)?.Value;
     }
 }

@@ -422,4 +422,7 @@ public enum OeAppType
     GeneralWebApi = 101,
     GeneralConsoleApp = 200,
     GeneralMobileApp = 300,
+    OriginAuth = 400,
+    Orion = 410,
+    Apex = 420,
 }

@@ -71,7 +71,7 @@ namespace TorroZo
                 var horizontalAlign = $"{(ha <= 0 ? "" : "ha-" + ha)}{(va <= 0 ? "" : "va-" + va)}";
 
                 var scaledImageNameHashCode =
-                    $"{width}-{height}{(trimmed ? "-trimmed" : "")}{horizontalAlign}-{fillBackgroundHex}".Md5Encrypt();
+                    $"{width}-{height}{(trimmed ? "-trimmed" : "")}{horizontalAlign}-{fillBackgroundHex}".MD5Encrypt();
                 switch (storageType)
                 {
                     case TorroZo.Common.Storage.StorageType.BusinessDocuments:

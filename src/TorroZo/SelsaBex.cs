@@ -1,16 +1,14 @@
 using System.Diagnostics;
 using System.Linq;
 using TorroZo.Common.Entities;
-using TorroZo.Common.Files;
-using TorroZo.Common.Identities;
 using TorroZo.Common.Inventory;
 using TorroZo.Common.Products;
 using TorroZo.Common.Sales;
 using TorroZo.Common.Sites;
 using TorroZo.Common.Systems;
 using TorroZo.Common.Workflows;
-using TorroZo.RestMe;
-using TorroZo.RestMe.Utils;
+using TorroZo.Restme;
+using TorroZo.Restme.Utils;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using System;
@@ -350,8 +348,8 @@ namespace TorroZo
             try
             {
                 RabbitMq.Queueme(message,
-                    queueName: message.GetMessageQueueName(),
-                    exchangeName: message.GetMessageQueueExchangeName());
+                    queueName: GetMessageQueueName(message),
+                    exchangeName: GetMessageQueueExchangeName(message));
             }
             catch (Exception ex)
             {
@@ -803,6 +801,45 @@ namespace TorroZo
                 {
                     public const string TorroZoNs1 = "hal.ns.cloudflare.com";
                     public const string TorroZoNs2 = "kami.ns.cloudflare.com";
+                }
+
+                public class Emails
+                {
+                    public class MailSevers
+                    {
+                        /// <summary>
+                        /// App setting naming the DNS server for MX look-ups, e.g. "127.0.0.1:5353"; the
+                        /// system's resolver is asked when it is unset.
+                        /// </summary>
+                        public static string DnsNameServerSettingName = "torrozo:platform:emails:dnsNameServer";
+
+                        /// <summary>
+                        /// The domain's MX hosts, most preferred first, without the trailing dot; empty
+                        /// when the domain has none.
+                        /// </summary>
+                        public static async Task<List<string>> ExtractMxRecords(string domain)
+                        {
+                            var nameServer = InstanceDefault?.SettingManager?.GetAppSettingValue(DnsNameServerSettingName);
+                            var client = nameServer.IsNullOrEmpty()
+                                ? new DnsClient.LookupClient()
+                                : new DnsClient.LookupClient(System.Net.IPEndPoint.Parse(nameServer));
+                            var response = await client.QueryAsync(domain, DnsClient.QueryType.MX);
+                            return response.Answers.MxRecords().OrderBy(mx => mx.Preference)
+                                .Select(mx => mx.Exchange.Value.TrimEnd('.')).ToList();
+                        }
+
+                        /// <summary>
+                        /// Whether the host is the platform's own mail server (setting
+                        /// Kubernetes.MailServers, else its default name).
+                        /// </summary>
+                        public static bool IsExchangeServerInternal(string host)
+                        {
+                            var mailServer = InstanceDefault?.SettingManager?.GetAppSettingValue(
+                                                 SettingNames.Kubernetes.MailServers.MailServerServiceDnsNameSettingName)
+                                             ?? SettingNames.Kubernetes.MailServers.MailServerServiceDefaultDnsName;
+                            return host?.TrimEnd('.').Equals(mailServer.TrimEnd('.'), StringComparison.OrdinalIgnoreCase) == true;
+                        }
+                    }
                 }
 
                 public class SystemDefinedActions

@@ -260,7 +260,7 @@ public class TorroZoCachePaths
     public static string ImageFileItemDataCache(long fileItemId, string fileExtension, StorageType storageType, int width = 0,
       int height = 0, bool trim = false, string fillBackgroundHex = null)
     {
-      return TorroZoStoragePaths.FileItems.GenericImageFileCachePath(
+      return TorroZoStoragePaths.FileItems.GenericFileCachePath(
         fileItemId, fileExtension, storageType, width, height, trim, fillBackgroundHex, fileExtension);
     }
 

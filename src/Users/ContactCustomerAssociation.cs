@@ -24,8 +24,8 @@ public class ContactCustomerAssociation : BaseEntity
     [RestmeDbColumn(ColumnName = "CreatedOnUtc")]
     public DateTime CreatedOnUtc { get; set; }
 
-    // Id is mapped onto ContactId, so setting Id changes which contact the link points to.
-    public override long Id
+    // LegacyId is mapped onto ContactId, so setting LegacyId changes which contact the link points to.
+    public override long LegacyId
     {
         get => ContactId;
         set => ContactId = value;

@@ -22,14 +22,14 @@ public class UserActionResult
         Contact = contact;
         Customer = customer;
         // An explicit positive id wins over the one taken from the object, e.g. userId 5 with
-        // user.Id 9 gives 5.
-        UserId = userId > 0 ? userId : user?.Id ?? 0;
+        // user.LegacyId 9 gives 5.
+        UserId = userId > 0 ? userId : user?.LegacyId ?? 0;
         // Falls back from the explicit id to the contact, then to the user's associated contact,
         // then to 0.
         ContactId = contactId > 0
             ? contactId
             : contact != null
-                ? contact.Id
+                ? contact.LegacyId
                 : user?.AssociatedContactId ?? 0;
 
         // Falls back from the explicit id to the customer, then the contact's customer, then the
@@ -37,7 +37,7 @@ public class UserActionResult
         CustomerId = customerId > 0
             ? customerId
             : customer != null
-                ? customer.Id
+                ? customer.LegacyId
                 : contact != null
                     ? contact.AssociatedCustomerId
                     : user?.AssociatedCustomerId ?? 0;

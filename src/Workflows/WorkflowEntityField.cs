@@ -95,7 +95,12 @@ namespace TorroZo.Common.Workflows
                 var classColumns = WorkflowDefinition.GetTypeColumnAttributes(type);
                 if (classColumns?.Count > 0)
                 {
-                    return classColumns.Select(f => f.Value.ToSimpleWorkflowEntityField()).ToArray();
+                    return classColumns.Select(f => f.Value.ToSimpleWorkflowEntityField()).Select(f =>
+                        new SimpleWorkflowEntityField
+                        {
+                            Name = f.Name, CallerMemberName = f.CallerMemberName, Alias = f.Alias,
+                            ValueType = f.ValueType, IsMandatory = f.IsMandatory
+                        }).ToArray();
                 }
             }
             return [];

@@ -5,8 +5,10 @@ namespace TorroZo.Common.Workflows
     /// <summary>
     /// Message job; the message is identified by the shared entity id.
     /// </summary>
-    public abstract class WorkflowJobMessage: WorkflowJobEntity
+    public abstract class WorkflowJobMessage: WorkflowJobEntity, IWorkflowEvent
     {
+        Guid IWorkflowEvent.EventId => EntityId;
+
         public Guid MessageId
         {
             get

@@ -1,5 +1,4 @@
 using TorroZo.Common.Addresses;
-using TorroZo.Common.Orders;
 using TorroZo.Common.Payments;
 using TorroZo.Common.Payments.SagePay;
 using TorroZo.Restme.Utils.Encryption;

@@ -6,7 +6,7 @@ namespace TorroZo.Common.Sales.Workflows;
 /// Workflow event created when a new order is submitted.
 /// Carries the order creation request.
 /// </summary>
-public class CreateOrderEvent: WorkflowEvent
+public class CreateOrderEvent: WorkflowJobEvent
 {
     /// <summary>Fully populated creation request from the checkout / cart session.</summary>
     public required SalesOrderCreationRequest SalesOrderCreationRequest { get; set; }

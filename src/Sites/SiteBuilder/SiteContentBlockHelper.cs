@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using TorroZo.Common.Platforms;
 
 namespace TorroZo.Common.Sites.SiteBuilder;
 
@@ -25,7 +24,7 @@ public static class SiteContentBlockHelper
             {
                 // Unknown block types fall back to an HTML content block, so nothing is dropped
                 // for an unrecognised type.
-                var block = blockType switch
+                SiteContentBlock block = blockType switch
                 {
                     SiteContentBlockType.HtmlContent => item?.ToObject<SiteContentHtmlContentBlock>(),
                     SiteContentBlockType.CarouselBanner => item?.ToObject<SiteContentCarouselBannerBlock>(),

@@ -2,7 +2,7 @@ namespace TorroZo.Common.Sites.SiteBuilder;
 
 public class SiteContentCarouselBannerBlock : SiteContentBlock
 {
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.CarouselBanner;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.CarouselBanner;
 
 }
 
@@ -11,7 +11,7 @@ public class SiteContentCarouselBannerBlock : SiteContentBlock
 /// </summary>
 public class SiteContentCarouselBannerBlockSlide : SiteContentBlock
 {
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.CarouselBannerSlide;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.CarouselBannerSlide;
 
 
     /// <summary>

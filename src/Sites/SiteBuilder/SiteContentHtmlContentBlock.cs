@@ -5,6 +5,6 @@ public class SiteContentHtmlContentBlock : SiteContentBlock
     /// <summary>
     /// Also the type used for any block whose type is not recognised.
     /// </summary>
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.HtmlContent;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.HtmlContent;
     public string HtmlContent { get; set; }
 }

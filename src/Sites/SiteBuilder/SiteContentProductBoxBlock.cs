@@ -5,7 +5,7 @@ namespace TorroZo.Common.Sites.SiteBuilder;
 /// </summary>
 public class SiteContentProductBoxBlock : SiteContentBlock
 {
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.ProductBox;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.ProductBox;
 
     public string? Title { get; set; }
     public string? Subtitle { get; set; }

@@ -2,7 +2,7 @@ namespace TorroZo.Common.Sites.SiteBuilder;
 
 public class SiteContentProductCarouselBlock : SiteContentBlock
 {
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.ProductCarousel;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.ProductCarousel;
 
     public string? Title { get; set; }
     public string? Subtitle { get; set; }

@@ -2,7 +2,7 @@ namespace TorroZo.Common.Sites.SiteBuilder;
 
 public class SiteContentProductListBlock : SiteContentBlock
 {
-    public override SiteContentBlockType BlockType { get; } = SiteContentBlockType.ProductListing;
+    public override SiteContentBlockType BlockType => SiteContentBlockType.ProductListing;
 
     public string? Title { get; set; }
     public string? Subtitle { get; set; }

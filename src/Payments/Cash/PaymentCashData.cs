@@ -1,0 +1,9 @@
+namespace TorroZo.Common.Payments.Cash;
+
+/// <summary>
+/// Cash handed over for an order.
+/// </summary>
+public class PaymentCashData
+{
+    public decimal AmountTendered { get; set; }
+}
