@@ -7,7 +7,7 @@ namespace TorroZo.Common.Accounts;
 /// return the newest Id first.
 /// </summary>
 [RestmeTable("TorroZoAccounts", DefaultOrderByClauseInQuery = "Id desc")]
-[Workflows.WorkflowEntity(name:"TorroZoAccount")]
+[WorkflowEntity("TorroZoAccount")]
 public class TorroZoAccount : BaseEntity
 {
     [RestmeDbColumn(RestmeDbColumnType.Normal, columnName: "Name")]

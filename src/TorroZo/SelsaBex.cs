@@ -341,7 +341,7 @@ namespace TorroZo
         /// <summary>
         /// Sends a message to specific message queue to be picked up and processed by the workflow workers  
         /// </summary>
-        public void QueueJob<T>(T message) where T : IWorkflowEvent
+        public void QueueJob<T>(T message) where T : IWorkflowJobEntity
         {
             ArgumentNullException.ThrowIfNull(message);
             var messageType = message.GetType();
@@ -367,7 +367,7 @@ namespace TorroZo
                 throw new TorroZoException("Unable to determine queue name for null object. ");
             return (string)methodInfo.MakeGenericMethod(messageObject.GetType()).Invoke(this, null);
         }
-        public string GetMessageQueueExchangeName<T>() where T : IWorkflowEvent
+        public string GetMessageQueueExchangeName<T>() where T : IWorkflowJobEntity
         {
             var queueName = typeof(T).Name.Replace("BaseEntity", string.Empty);
             if (queueName.IsNullOrEmpty())
@@ -382,7 +382,7 @@ namespace TorroZo
             var type = messageObject.GetType();
             var isScheduled = false;
             var hasFailedAttempts = false;
-            if (typeof(IWorkflowEvent).IsAssignableFrom(type))
+            if (typeof(IWorkflowJobEntity).IsAssignableFrom(type))
             {
                 var scheduledTime =
                     messageObject.GetPropertyValue("ScheduledNextRunOnUtc")
@@ -399,7 +399,7 @@ namespace TorroZo
                 new object[] { isScheduled, hasFailedAttempts });
         }
 
-        public string GetMessageQueueName<T>(bool isScheduledQueue, bool isFailedRetryQueue) where T : IWorkflowEvent
+        public string GetMessageQueueName<T>(bool isScheduledQueue, bool isFailedRetryQueue) where T : IWorkflowJobEntity
         {
             var queueName = typeof(T).Name.Replace("BaseEntity", string.Empty);
             if (isFailedRetryQueue)

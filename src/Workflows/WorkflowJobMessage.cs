@@ -5,10 +5,8 @@ namespace TorroZo.Common.Workflows
     /// <summary>
     /// Message job; the message is identified by the shared entity id.
     /// </summary>
-    public abstract class WorkflowJobMessage: WorkflowJobEntity, IWorkflowEvent
+    public abstract class WorkflowJobMessage: WorkflowJobEntity
     {
-        Guid IWorkflowEvent.EventId => EntityId;
-
         public Guid MessageId
         {
             get
