@@ -134,7 +134,7 @@ public abstract class ProductBase : BaseEntity
     /// </summary>
     public decimal DefaultUnitPriceInStockMeasure => StockMeasureUnit is { VolumeToBaseUnit: > 0 }
                                                          ? (DefaultUnitPrice?.UnitPrice *
-                                                            DefaultUnitPrice?.MeasureUnitVolumeToBaseUnit) / StockMeasureUnit.VolumeToBaseUnit ?? 0
+                                                            StockMeasureUnit.VolumeToBaseUnit) / DefaultUnitPrice?.MeasureUnitVolumeToBaseUnit ?? 0
                                                          : 0;
 
     /// <summary>

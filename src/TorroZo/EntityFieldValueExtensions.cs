@@ -52,9 +52,6 @@ public static class EntityFieldValueExtensions {
       case EntityFieldType.Unspecified:
       default:
         break;
-      case EntityFieldType.Checkboxes:
-      case EntityFieldType.ColorSquares:
-      case EntityFieldType.Swatches:
       case EntityFieldType.MultilineTextbox:
       case EntityFieldType.RichHTMLContent:
       case EntityFieldType.FileUpload:
@@ -64,6 +61,9 @@ public static class EntityFieldValueExtensions {
       case EntityFieldType.Datepicker:
         value.DateTimeUtcValue = field.FieldDefaultValue.GetUtcDateTimeFromObjectValue();
         break;
+      case EntityFieldType.Checkboxes:
+      case EntityFieldType.ColorSquares:
+      case EntityFieldType.Swatches:
       case EntityFieldType.DropdownList:
       case EntityFieldType.RadioList:
       case EntityFieldType.TextBox:
