@@ -15,11 +15,11 @@ public class DomainVerificationSummary
     /// both sides, e.g. a third pair makes it false.
     /// </summary>
     public bool IsDnsManaged => NsRecordMatches?.Count == 2 && NsRecordMatches?.Where(item =>
-        item.Key.NSDName == "hal.ns.cloudflare.com" && item.Value.NSDName == "hal.ns.cloudflare.com")?.Count() ==
+        item.Key.NSDName == "hal.ns.cloudflare.com." && item.Value.NSDName == "hal.ns.cloudflare.com.")?.Count() ==
                                 1 &&
                                 NsRecordMatches?.Where(item =>
-                                    item.Key.NSDName == "kami.ns.cloudflare.com" &&
-                                    item.Value.NSDName == "kami.ns.cloudflare.com")?.Count() == 1;
+                                    item.Key.NSDName == "kami.ns.cloudflare.com." &&
+                                    item.Value.NSDName == "kami.ns.cloudflare.com.")?.Count() == 1;
 
 
 

@@ -71,7 +71,7 @@ namespace TorroZo.Common.Messaging
 			OriginalEmailResentMessageId = message?.ResentMessageId;
 			OriginalMessage = originalMessage;
 			MessagePurpose = messagePurpose;
-			CreatedOnUtc = message.Date.DateTime.ToUniversalTime();
+			CreatedOnUtc = message.Date.UtcDateTime;
 			// Falls back to the current time when the header date is outside the SQL datetime
 			// range.
 			if (CreatedOnUtc.IsValidSqlDateTime()) return;
