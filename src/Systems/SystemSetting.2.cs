@@ -1,1 +1,0 @@
-namespace TorroZo.Common.Systems;
