@@ -1,9 +1,5 @@
 namespace TorroZo.Common.Directory;
 
-[RestmeDbCollection("languages")]
-public class Language : BaseEntity
-{
-    [DbColumn] public string Name { get; set; }
-}
+public class Language : BaseEntity;
 
 public class LanguageCollection : BaseEntityCollection<Language>;

@@ -23,7 +23,6 @@ public enum EntityFieldType
 /// <summary>
 /// A custom field definition, with its group and the default value a new value takes.
 /// </summary>
-[RestmeDbCollection("Entities_Fields")]
 public class EntityField : BaseEntity
 {
     [DbColumn] public string Name { get; set; }
@@ -43,17 +42,12 @@ public class EntityField : BaseEntity
 /// <summary>
 /// A named group of custom fields.
 /// </summary>
-[RestmeDbCollection("Entities_FieldGroups")]
-public class EntityFieldGroup : BaseEntity
-{
-    [DbColumn] public string Name { get; set; }
-}
+public class EntityFieldGroup : BaseEntity;
 
 /// <summary>
 /// The value of a custom field for one record, with a copy of the field's definition. Short text
 /// holds single-line and list values, long text the multi-line, rich and file values.
 /// </summary>
-[RestmeDbCollection("Entities_FieldValues")]
 public class EntityFieldValue : BaseEntity
 {
     [DbColumn] public string Name { get; set; }

@@ -28,31 +28,16 @@ public enum PaymentStatus
 /// <summary>
 /// A payment solution that an account or site has set up.
 /// </summary>
-[RestmeDbCollection("PaymentSolutions")]
-public class PaymentSolution : BaseEntity
-{
-    [DbColumn] public string Name { get; set; }
-    [DbColumn] public PaymentSolutionType PaymentSolutionType { get; set; }
-}
+public class PaymentSolution : BaseEntity;
 
 public class PaymentSolutionCollection : BaseEntityCollection<PaymentSolution>;
 
 /// <summary>
 /// A way of paying offered under a payment solution.
 /// </summary>
-[RestmeDbCollection("PaymentMethods")]
-public class PaymentMethod : BaseEntity
-{
-    [DbColumn] public string Name { get; set; }
-    [DbColumn] public long PaymentSolutionId { get; set; }
-}
+public class PaymentMethod : BaseEntity;
 
 /// <summary>
 /// The outcome of one payment attempt as the gateway gave it.
 /// </summary>
-public class PaymentTransactionResult
-{
-    public bool Success { get; set; }
-    public string TransactionId { get; set; }
-    public string Message { get; set; }
-}
+public class PaymentTransactionResult;

@@ -21,7 +21,6 @@ public enum StorageType
 /// <summary>
 /// A stored file; FileExtensionName keeps its leading dot, e.g. ".pdf".
 /// </summary>
-[RestmeDbCollection("FileItems")]
 public class FileItem : BaseEntity
 {
     [DbColumn] public string FileExtensionName { get; set; }

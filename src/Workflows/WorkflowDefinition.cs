@@ -42,10 +42,4 @@ public class WorkflowDefinition : BaseEntity
 /// <summary>
 /// A move from one stage of a workflow definition to the next.
 /// </summary>
-[RestmeDbCollection("Workflows_Definitions_Transitions")]
-public class WorkflowTransition : BaseEntity
-{
-    [DbColumn] public long WorkflowDefinitionId { get; set; }
-    [DbColumn] public long FromStageId { get; set; }
-    [DbColumn] public long ToStageId { get; set; }
-}
+public class WorkflowTransition : BaseEntity;

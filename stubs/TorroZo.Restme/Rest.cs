@@ -11,7 +11,6 @@ public enum RestMode
 {
     MessageQueue,
     RabbitMq = MessageQueue,
-    RabbitMQ = MessageQueue,
     RabbitMqClient = MessageQueue,
     QueueAccess = MessageQueue,
     Cache,
@@ -34,7 +33,6 @@ public class RestConfig
 public class ResponseMessage
 {
     public bool Success { get; set; }
-    public string Message { get; set; }
 }
 
 public class Rest : IDisposable

@@ -3,7 +3,4 @@ namespace TorroZo.Common.Payments.Cash;
 /// <summary>
 /// Cash handed over for an order.
 /// </summary>
-public class PaymentCashData
-{
-    public decimal AmountTendered { get; set; }
-}
+public class PaymentCashData;
