@@ -65,7 +65,7 @@ namespace TorroZo.Common.Messaging
 				throw new TorroZoMailMessageException("Target MX server records are required.");
 			if (deliveryRecord?.MatchedDomains?.Count <= 0)
 				throw new TorroZoMailMessageException("Target domain list is required.");
-			if (deliveryRecord?.MatchedRecipients.Count <= 0)
+			if (deliveryRecord?.MatchedRecipients?.Count <= 0)
 				throw new TorroZoMailMessageException("Target recipient list is empty");
 			OriginalEmailMessageId = message?.MessageId;
 			OriginalEmailResentMessageId = message?.ResentMessageId;

@@ -129,10 +129,11 @@ public abstract class ProductBase : BaseEntity
 
     /// <summary>
     /// Rescales the default price from its own unit to the stock unit. Example: price 2 on a
-    /// volume-1 unit with stock volume 12 gives 24. Gives 0 when there is no default price or no
-    /// valid stock unit.
+    /// volume-1 unit with stock volume 12 gives 24. Gives 0 when there is no default price, when its
+    /// unit volume is 0, or when there is no valid stock unit.
     /// </summary>
-    public decimal DefaultUnitPriceInStockMeasure => StockMeasureUnit is { VolumeToBaseUnit: > 0 }
+    public decimal DefaultUnitPriceInStockMeasure => StockMeasureUnit is { VolumeToBaseUnit: > 0 } &&
+                                                     DefaultUnitPrice?.MeasureUnitVolumeToBaseUnit != 0
                                                          ? (DefaultUnitPrice?.UnitPrice *
                                                             StockMeasureUnit.VolumeToBaseUnit) / DefaultUnitPrice?.MeasureUnitVolumeToBaseUnit ?? 0
                                                          : 0;

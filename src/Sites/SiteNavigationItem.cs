@@ -19,7 +19,7 @@ public class SiteNavigationItem : EntityCategory
     /// <summary>
     /// LegacyId and EntityCategoryId read and write the same stored value.
     /// </summary>
-    public long LegacyId
+    public override long LegacyId
     {
         get => EntityCategoryId;
         set => EntityCategoryId = value;

@@ -48,12 +48,12 @@ public class BaseEntity {
   public static Dictionary<string, DbColumnAttribute> GetDbColumnAttributes(Type type) {
     var attributes = new Dictionary<string, DbColumnAttribute>();
     var props      = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy).Where(
-      prop => prop.IsDefined(typeof(DbColumnAttribute), true));
+      prop => Attribute.IsDefined(prop, typeof(DbColumnAttribute), true));
     var propertyInfos = props as PropertyInfo[] ?? props.ToArray();
     if (!propertyInfos.Any())
       return attributes;
     foreach (var prop in propertyInfos) {
-      var dbColumn = prop.GetCustomAttribute<DbColumnAttribute>(true);
+      var dbColumn = (DbColumnAttribute)Attribute.GetCustomAttribute(prop, typeof(DbColumnAttribute), true);
       // Keeps the first attribute found for a property name, so a repeated name cannot throw on
       // Add.
       if (dbColumn != null && !attributes.ContainsKey(prop.Name))

@@ -23,7 +23,7 @@ namespace TorroZo
 
         public static async Task<T> GetCacheAsync<T>(this IDistributedCache cache, string cachePath)
         {
-            var cachedString = await cache?.GetStringAsync(cachePath);
+            var cachedString = cache == null ? null : await cache.GetStringAsync(cachePath);
             return cachedString.IsNotNullOrEmpty() ? cachedString.JsonDeserialize<T>() : default;
         }
     }

@@ -211,7 +211,7 @@ public static class EntityFieldValueExtensions {
     if (!(values?.Count > 0) || !alias.IsNotNullOrEmpty())
       return defaultValueIfEmptyOrNull;
     // The first alias match is taken, ignoring case under the current culture.
-    var field = values.FirstOrDefault(item => item.EntityFieldAlias.Equals(alias!, StringComparison.CurrentCultureIgnoreCase));
+    var field = values.FirstOrDefault(item => string.Equals(item.EntityFieldAlias, alias, StringComparison.CurrentCultureIgnoreCase));
     if (field is not null && field.EntityFieldAlias.IsNotNullOrEmpty()) {
       return field.GetValue(defaultValueIfEmptyOrNull);
     }

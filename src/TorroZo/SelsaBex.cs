@@ -353,9 +353,8 @@ namespace TorroZo
             }
             catch (Exception ex)
             {
-                LogError(
-                    $"Queuing a job failed: object:{messageType.Name}, msg: {message?.JsonSerialize(true)} ",
-                    ex);
+                LogError(default, ex, "Queuing a job failed: object:{ObjectType}, msg: {Message} ",
+                    messageType.Name, message?.JsonSerialize(true));
             }
         }
 
@@ -808,8 +807,8 @@ namespace TorroZo
                     public class MailSevers
                     {
                         /// <summary>
-                        /// App setting naming the DNS server for MX look-ups, e.g. "127.0.0.1:5353"; the
-                        /// system's resolver is asked when it is unset.
+                        /// App setting naming the DNS server for MX look-ups, e.g. "127.0.0.1:5353" (port 53
+                        /// when none is given); the system's resolver is asked when it is unset.
                         /// </summary>
                         public static string DnsNameServerSettingName = "torrozo:platform:emails:dnsNameServer";
 
@@ -820,9 +819,11 @@ namespace TorroZo
                         public static async Task<List<string>> ExtractMxRecords(string domain)
                         {
                             var nameServer = InstanceDefault?.SettingManager?.GetAppSettingValue(DnsNameServerSettingName);
-                            var client = nameServer.IsNullOrEmpty()
+                            var endPoint = nameServer.IsNullOrEmpty() ? null : System.Net.IPEndPoint.Parse(nameServer);
+                            if (endPoint?.Port == 0) endPoint.Port = DnsClient.NameServer.DefaultPort;
+                            var client = endPoint == null
                                 ? new DnsClient.LookupClient()
-                                : new DnsClient.LookupClient(System.Net.IPEndPoint.Parse(nameServer));
+                                : new DnsClient.LookupClient(endPoint);
                             var response = await client.QueryAsync(domain, DnsClient.QueryType.MX);
                             return response.Answers.MxRecords().OrderBy(mx => mx.Preference)
                                 .Select(mx => mx.Exchange.Value.TrimEnd('.')).ToList();

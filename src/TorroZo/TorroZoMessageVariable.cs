@@ -43,7 +43,7 @@ public static class TorroZoMessageVariableExtensions
                 {
                     if (objValue.GetType() == Type.GetType(dicValue[key].DataFullClassName))
                     {
-                        returnValue.Add(key, dicValue[key].Data);
+                        returnValue[key] = dicValue[key].Data;
                     }
                     else
                     {
@@ -51,17 +51,17 @@ public static class TorroZoMessageVariableExtensions
                         {
                             if (dicValue[key].DataFullClassName != typeof(string).FullName)
                             {
-                                returnValue.Add(key, JsonConvert.DeserializeObject(objValue.ToString(),
-                                    Type.GetType(dicValue[key].DataFullClassName)));
+                                returnValue[key] = JsonConvert.DeserializeObject(objValue.ToString(),
+                                    Type.GetType(dicValue[key].DataFullClassName));
                             }
                             else
                             {
-                                returnValue.Add(key, dicValue[key].Data);
+                                returnValue[key] = dicValue[key].Data;
                             }
                         }
                         else
                         {
-                            returnValue.Add(key, dicValue[key].Data);
+                            returnValue[key] = dicValue[key].Data;
                         }
                     }
 

@@ -27,7 +27,7 @@ public class ContentTests
     {
         var json = """
             {"order": {"Name": "Order", "VariableName": "order", "Description": "", "DataFullClassName": "TorroZo.Common.Systems.SystemSetting",
-                       "Data": {"Name": "currency", "Value": "EUR", "MetaData": {"siteName": "Shop", "order": "shadowed"}}},
+                       "Data": {"Name": "currency", "Value": "EUR", "MetaData": {"siteName": "Shop", "order": "shadowed", "note": "replaced"}}},
              "note": {"Name": "Note", "VariableName": "note", "Description": "", "DataFullClassName": "System.String", "Data": "hello"},
              "empty": {"Name": "Empty", "VariableName": "empty", "Description": "", "DataFullClassName": "System.String", "Data": null}}
             """;
@@ -64,6 +64,7 @@ public class ContentTests
         gadget.AssignedUnitPrice = Price(36, 12);
         Assert.False(gadget.PriceDropped);
         Assert.Equal(0, new Gadget(null).DefaultUnitPriceInStockMeasure);
+        Assert.Equal(0, new Gadget(Price(2, 0)) { StockMeasureUnit = gadget.StockMeasureUnit }.DefaultUnitPriceInStockMeasure);
         Assert.Equal(0, new Gadget(Price(2, 1)) { EffectiveStockInBaseUnit = 5 }.EffectiveStockInStockUnit);
 
         var combination = new ProductAttributeCombination { EffectiveProductCombinationStockInBaseUnit = 120, DefaultStockMeasureUnitVolumeToBaseUnit = 12 };
@@ -141,6 +142,7 @@ public class ContentTests
         navigation.SiteId = 2;
         navigation.OriginalLanguageNavigationItemId = 6;
         Assert.Equal((8L, 2L, 6L), (navigation.EntityCategoryId, navigation.EntityId, navigation.OriginalLanguageCategoryId));
+        Assert.Equal(8, ((BaseEntity)navigation).LegacyId);
         Assert.Equal(EntityType.WebsitePageCategory, new PageCategory { EntityType = EntityType.Product }.EntityType);
         Assert.Equal(EntityType.WebsitePostCategory, ((EntityCategory)new PostCategory()).EntityType);
     }

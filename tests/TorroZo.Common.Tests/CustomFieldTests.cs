@@ -64,6 +64,7 @@ public class CustomFieldTests
     {
         var settings = new EntityFieldValueCollection
         {
+            new() { EntityFieldType = EntityFieldType.TextBox, ShortStringValue = "no alias" },
             Value("osite.settings.ecommerce.accesscontrol", EntityFieldType.Checkboxes, "10,30,99"),
             Value(PredefinedSiteSettingAliases.Users.RegistrationType, EntityFieldType.DropdownList, "2"),
             Value("osite.settings.ecommerce.pricevat", EntityFieldType.RadioList, "10"),

@@ -70,5 +70,6 @@ public class DataCacheTests
 
         Assert.Equal("Shop", (await cache.GetCacheAsync<SystemSetting>("osites/5.json")).Value);
         Assert.Null(await cache.GetCacheAsync<SystemSetting>("osites/6.json"));
+        Assert.Null(await ((IDistributedCache)null!).GetCacheAsync<SystemSetting>("osites/5.json"));
     }
 }

@@ -1,11 +1,9 @@
 using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
 
 namespace TorroZo.Common.Tests;
 
 /// <summary>
-/// dnsmasq on 127.0.0.1 and a free port, serving the MX records of the test domains; other names
+/// dnsmasq on the loopback address 127.0.0.2 and the DNS port, serving the MX records of the test domains; other names
 /// under .test are answered as missing.
 /// </summary>
 public sealed class LocalDnsServer : IDisposable
@@ -16,16 +14,14 @@ public sealed class LocalDnsServer : IDisposable
 
     public LocalDnsServer()
     {
-        int port;
-        using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-            port = ((IPEndPoint)probe.Client.LocalEndPoint!).Port;
-        EndPoint = $"127.0.0.1:{port}";
+        // Port 53 with no port in the setting, as a name server is usually given.
+        EndPoint = "127.0.0.2";
         string[] mx =
         [
             "alpha.test,mx1.shared.test,10", "alpha.test,mx2.alpha.test,20", "beta.test,mx1.shared.test,10",
             "gamma.test,mx.gamma.test,20", "gamma.test,torrozo-emails-host.default.svc,10"
         ];
-        var arguments = $"--no-daemon --conf-file=/dev/null --port={port} --listen-address=127.0.0.1 --bind-interfaces " +
+        var arguments = $"--no-daemon --conf-file=/dev/null --port=53 --listen-address={EndPoint} --bind-interfaces " +
                         "--no-resolv --no-hosts --local=/test/ --pid-file= --user=root " +
                         string.Join(" ", mx.Select(m => $"--mx-host={m}"));
         var dnsmasq = File.Exists("/usr/sbin/dnsmasq") ? "/usr/sbin/dnsmasq" : "dnsmasq";

@@ -78,6 +78,7 @@ public class MessagingTests(LocalDnsServer dns) : IClassFixture<LocalDnsServer>
         var withoutId = Message();
         withoutId.Headers.Remove(HeaderId.MessageId);
         var noId = new TorroZoMailMessageCourier(withoutId, [], "s", new TorroZoMailMessageCourierMxDeliveryRecord());
+        Assert.Null(new TorroZoMailMessageCourier(Message(), [], "s", new() { MxRecords = ["mx"], MatchedDomains = ["a.test"], MatchedRecipients = null }).MxDeliveryRecord.MatchedRecipients);
         Assert.Null(noId.OriginalEmailMessageId);
         undated.Scores = [new MessageFilterScore("spf", 1.5m, "", ""), new MessageFilterScore("dkim", 2m, "", "")];
         Assert.Equal(3.5m, undated.Score);

@@ -1,5 +1,6 @@
 using TorroZo.Common.Restme;
 using TorroZo.Common.Systems;
+using Users = TorroZo.Common.Users;
 
 namespace TorroZo.Common.Tests;
 
@@ -20,6 +21,7 @@ public class RecordMetadataTests
         Assert.Equal("invoice_no", columns["Number"].FieldName);
         Assert.Equal("id", columns["LegacyId"].FieldName);
         Assert.Empty(BaseEntity.GetDbColumnAttributes(typeof(string)));
+        Assert.Equal("id", BaseEntity.GetDbColumnAttributes(typeof(Users.ContactCustomerAssociation))["LegacyId"].FieldName);
 
         Assert.True(new Invoice { Status = EntityStatus.Deleted }.IsDeleted);
         Assert.True(new Invoice { Status = EntityStatus.PermanentDeletion }.IsDeleted);

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using TorroZo.Common.Sales;
 using TorroZo.Common.Sales.Workflows;
 using TorroZo.Common.Workflows;
 
@@ -45,11 +46,18 @@ public class WorkflowQueueTests
     {
         var logger = Start(withQueue: false);
 
-        SelsaBex.Instance.QueueJob(new CreateOrderEvent { SalesOrderCreationRequest = null! });
+        var evt = new CreateOrderEvent
+        {
+            SalesOrderCreationRequest = """{"Order": {"PurchaseOrderReference": "PO-7"}, "NewUserEmail": "ann@shop.test"}"""
+                .JsonDeserialize<SalesOrderCreationRequest>()
+        };
+
+        SelsaBex.Instance.QueueJob(evt);
 
         var (level, message) = Assert.Single(logger.Entries);
         Assert.Equal(LogLevel.Error, level);
         Assert.StartsWith("Queuing a job failed: object:CreateOrderEvent", message);
+        Assert.Contains(evt.JsonSerialize(true), message);
     }
 
     [Fact]
