@@ -42,8 +42,58 @@ public class OePayConfigData
         if (Owners == null || Owners.Length == 0)
             return null;
 
+        var owner = Owners[0];
         var accountOptions = new AccountCreateOptions
         {
+            Type = IsManagedAccount ? "custom" : "standard",
+            Country = Country,
+            DefaultCurrency = DefaultCurrency,
+            BusinessType = BusinessType switch
+            {
+                BusinessType.Individual => "individual",
+                BusinessType.Company => "company",
+                _ => null
+            },
+            Company = new AccountCompanyOptions
+            {
+                Name = BusinessName,
+                TaxId = BusinessCompanyNumber,
+                VatId = BusinessVatNumber,
+                Address = new AddressOptions
+                {
+                    Line1 = BusinessAddressLine1, Line2 = BusinessAddressLine2,
+                    PostalCode = BusinessAddressPostcode, City = BusinessAddressCity, Country = Country
+                }
+            },
+            Individual = BusinessType != BusinessType.Individual ? null : new AccountIndividualOptions
+            {
+                FirstName = owner.FirstName,
+                LastName = owner.LastName,
+                Dob = new DobOptions { Day = owner.DobDay, Month = owner.DobMonth, Year = owner.DobYear },
+                IdNumber = owner.PersonIdentityNumber,
+                Address = new AddressOptions
+                {
+                    Line1 = owner.OwnerAddressLine1, Line2 = owner.OwnerAddressLine2,
+                    PostalCode = owner.OwnerAddressPostcode, City = owner.OwnerAddressCity, Country = Country
+                }
+            },
+            ExternalAccount = PayoutBankAccount == null ? null : new AccountBankAccountOptions
+            {
+                RoutingNumber = PayoutBankAccount.RoutingNumber,
+                AccountNumber = PayoutBankAccount.AccountNumber,
+                Country = PayoutBankAccount.Country,
+                Currency = PayoutBankAccount.Currency,
+                AccountHolderType = PayoutBankAccount.AccountHolderType
+            },
+            Settings = StatementDescriptor == null && PayoutStatementDescriptor == null ? null : new AccountSettingsOptions
+            {
+                Payments = new AccountSettingsPaymentsOptions { StatementDescriptor = StatementDescriptor },
+                Payouts = new AccountSettingsPayoutsOptions { StatementDescriptor = PayoutStatementDescriptor }
+            },
+            TosAcceptance = TosAgreedDateTime == null ? null : new AccountTosAcceptanceOptions
+            {
+                Date = TosAgreedDateTime, Ip = TosAgreedWithIp, UserAgent = TosAgreedWithUserAgent
+            }
         };
 
         return accountOptions;

@@ -166,7 +166,37 @@ public class SalesPaymentTests
 
         Assert.Null(new OePayConfigData().ToStripeCreateAccountOptions());
         Assert.Null(new OePayConfigData { Owners = [] }.ToStripeCreateAccountOptions());
-        Assert.NotNull(new OePayConfigData { Owners = [new BusinessOwner { FirstName = "Ann" }] }.ToStripeCreateAccountOptions());
+        var company = new OePayConfigData
+        {
+            BusinessName = "Shop Ltd", BusinessType = BusinessType.Company, BusinessCompanyNumber = "01234567", BusinessVatNumber = "GB123",
+            BusinessAddressLine1 = "1 High St", BusinessAddressLine2 = "Unit 2", BusinessAddressPostcode = "LS1 1AA", BusinessAddressCity = "Leeds",
+            Country = "GB", DefaultCurrency = "gbp", IsManagedAccount = true, StatementDescriptor = "SHOP", PayoutStatementDescriptor = "SHOP PAYOUT",
+            PayoutBankAccount = new() { RoutingNumber = "108800", AccountNumber = "00012345", Country = "GB", Currency = "gbp", AccountHolderType = "company" },
+            TosAgreedDateTime = new DateTime(2026, 12, 1), TosAgreedWithIp = "127.0.0.1", TosAgreedWithUserAgent = "tests",
+            Owners = [new BusinessOwner { FirstName = "Ann" }]
+        };
+        var options = company.ToStripeCreateAccountOptions()!;
+        Assert.Equal(("custom", "GB", "gbp", "company"), (options.Type, options.Country, options.DefaultCurrency, options.BusinessType));
+        var address = options.Company.Address;
+        Assert.Equal(("Shop Ltd", "01234567", "GB123", "1 High St", "Unit 2", "LS1 1AA", "Leeds", "GB"),
+            (options.Company.Name, options.Company.TaxId, options.Company.VatId, address.Line1, address.Line2, address.PostalCode, address.City, address.Country));
+        Assert.Null(options.Individual);
+        var bank = (Stripe.AccountBankAccountOptions)options.ExternalAccount.Value;
+        Assert.Equal(("108800", "00012345", "GB", "gbp", "company"), (bank.RoutingNumber, bank.AccountNumber, bank.Country, bank.Currency, bank.AccountHolderType));
+        Assert.Equal(("SHOP", "SHOP PAYOUT"), (options.Settings.Payments.StatementDescriptor, options.Settings.Payouts.StatementDescriptor));
+        Assert.Equal((new DateTime(2026, 12, 1), "127.0.0.1", "tests"), (options.TosAcceptance.Date, options.TosAcceptance.Ip, options.TosAcceptance.UserAgent));
+
+        var individual = new OePayConfigData
+        {
+            BusinessType = BusinessType.Individual, Country = "GB",
+            Owners = [new BusinessOwner { FirstName = "Ann", LastName = "Lee", DobDay = 2, DobMonth = 3, DobYear = 1990, PersonIdentityNumber = "QQ123456C",
+                                          OwnerAddressLine1 = "3 Low Rd", OwnerAddressPostcode = "LS2 2BB", OwnerAddressCity = "Leeds" }]
+        }.ToStripeCreateAccountOptions()!;
+        var person = individual.Individual;
+        Assert.Equal(("standard", "individual"), (individual.Type, individual.BusinessType));
+        Assert.Equal(("Ann", "Lee", 2L, 3L, 1990L, "QQ123456C", "3 Low Rd", "LS2 2BB", "Leeds"),
+            (person.FirstName, person.LastName, person.Dob.Day, person.Dob.Month, person.Dob.Year, person.IdNumber, person.Address.Line1, person.Address.PostalCode, person.Address.City));
+        Assert.Equal((null, null, null), (individual.ExternalAccount, individual.Settings, individual.TosAcceptance));
 
         var criterion = Read<PromotionCriterion>("""{"DiscountType": 20}""");
         criterion.AdditionalCriteria = Read<PromotionAdditionalCriteria>("""{"ExcludedCustomerIds": [7], "LimitedToCustomerIds": [], "ExcludedProductIds": [1]}""");
