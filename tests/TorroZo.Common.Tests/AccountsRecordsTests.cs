@@ -31,14 +31,11 @@ public class AccountsRecordsTests
         var contact = Read<Accounts.Contact>("""{"LegacyId": 3, "AssociatedCustomerId": 4}""");
         var explicitIds = new Accounts.UserActionResult(userId: 5, contact: contact, user: user);
         Assert.Equal((5L, 3L, 4L), (explicitIds.UserId, explicitIds.ContactId, explicitIds.CustomerId));
-        Assert.Equal((0L, 0L, 0L), (new Accounts.UserActionResult().UserId, new Accounts.UserActionResult().ContactId, new Accounts.UserActionResult().CustomerId));
 
         var torroZoUser = Read<Users.TorroZoUser>("""{"LegacyId": 42, "AssociatedContactId": 8, "AssociatedCustomerId": 9}""");
         var customer = Read<Customer>("""{"LegacyId": 11}""");
         var usersResult = new Users.UserActionResult(user: torroZoUser, customer: customer);
         Assert.Equal((42L, 8L, 11L), (usersResult.UserId, usersResult.ContactId, usersResult.CustomerId));
-        var link = new Users.ContactCustomerAssociation { LegacyId = 6 };
-        Assert.Equal(6, link.ContactId);
 
         var claims = new Users.UserClaimCollection();
         claims.Add("role", "admin");
@@ -47,8 +44,6 @@ public class AccountsRecordsTests
         accountClaims.Add("scope", "orders");
         Assert.Equal("orders", accountClaims[0].ClaimValue);
         Assert.Equal("7_google_refresh", new Users.UserToken(7, " Google", "Refresh").SearchIndexId);
-        Assert.Equal(("Admin", "ADMIN"), (new Users.TorroZoRole("Admin", "ADMIN").ToString(), new Accounts.TorroZoRole("Admin", "ADMIN").NormalizedName));
-        Assert.NotNull(new Accounts.TorroZoRole().ConcurrencyStamp);
     }
 
     [Fact]

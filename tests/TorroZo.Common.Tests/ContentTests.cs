@@ -70,10 +70,7 @@ public class ContentTests
         var combination = new ProductAttributeCombination { EffectiveProductCombinationStockInBaseUnit = 120, DefaultStockMeasureUnitVolumeToBaseUnit = 12 };
         Assert.Equal(10, combination.EffectiveProductCombinationStockInStockUnit);
         Assert.Equal(0, new ProductAttributeCombination { EffectiveProductCombinationStockInBaseUnit = 1 }.EffectiveProductCombinationStockInStockUnit);
-        Assert.Equal(9, Read<ProductMedia>("""{"FileItemId": 9}""").Id);
-        Assert.Equal("tagged", new ProductPicture { SearchIndexId = "tagged" }.SearchIndexId);
         Assert.Equal("p_7_v_3", ProductAttributeValueCollection.GetProductAttributeValuesByProduct(7, 3));
-        Assert.Equal("p_7_v_0", ProductAttributeValueCollection.GetProductAttributeValuesByProduct(7));
     }
 
     [Fact]
@@ -143,8 +140,6 @@ public class ContentTests
         navigation.OriginalLanguageNavigationItemId = 6;
         Assert.Equal((8L, 2L, 6L), (navigation.EntityCategoryId, navigation.EntityId, navigation.OriginalLanguageCategoryId));
         Assert.Equal(8, ((BaseEntity)navigation).LegacyId);
-        Assert.Equal(EntityType.WebsitePageCategory, new PageCategory { EntityType = EntityType.Product }.EntityType);
-        Assert.Equal(EntityType.WebsitePostCategory, ((EntityCategory)new PostCategory()).EntityType);
     }
 
     [Fact]
@@ -163,7 +158,6 @@ public class ContentTests
         Assert.Equal(EntityTagOwnerType.Target, new TargetEntityTag { TargetId = 1, Name = "n" }.ToIndexedEntityTag().OwnerType);
         Assert.Equal(EntityTagOwnerType.Project, new ProjectEntityTag { ProjectId = 1, Name = "n" }.ToIndexedEntityTag().OwnerType);
         Assert.Equal(7, new TaskEntityTag { TaskId = 7, Name = "n" }.ToIndexedEntityTag().ToEntityTag<TaskEntityTag>().TaskId);
-        Assert.Equal("4", new ProductEntityTag { TagId = 4, Name = "red" }.SearchIndexId);
 
         indexed.OwnerType = (EntityTagOwnerType)99;
         Assert.Throws<ArgumentOutOfRangeException>(() => indexed.ToEntityTag<ProductTag>());

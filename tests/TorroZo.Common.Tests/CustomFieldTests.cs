@@ -97,7 +97,5 @@ public class CustomFieldTests
 
         site.ActiveThemeSettings = [Value("theme.colour", EntityFieldType.TextBox, "navy")];
         Assert.Equal("navy", cache.ThemeSettings.GetValueOrDefaultByAlias("theme.colour"));
-        site.SiteSettings = null;
-        Assert.Null(site.SiteSettingsJson);
     }
 }

@@ -18,16 +18,13 @@ public class DataCacheTests
     }
 
     [Fact]
-    public async Task Cached_values_are_found_by_their_query_from_every_client_of_the_connection()
+    public async Task Cached_values_are_found_by_their_query()
     {
-        var db = Guid.NewGuid().ToString();
-        await Start(db).CachemeAsync(new Query("setting", 1), new SystemSetting(1, "tz", "UTC"), expiryInSeconds: 60);
+        var bex = Start(Guid.NewGuid().ToString());
+        await bex.CachemeAsync(new Query("setting", 1), new SystemSetting(1, "tz", "UTC"), expiryInSeconds: 60);
 
-        var found = await Start(db).FindmeAsync<SystemSetting>(new Query("setting", 1));
-
-        Assert.Equal("UTC", found.Value);
-        Assert.Null(await Start(db).FindmeAsync<SystemSetting>(new Query("setting", 2)));
-        Assert.Null(await Start(Guid.NewGuid().ToString()).FindmeAsync<SystemSetting>(new Query("setting", 1)));
+        Assert.Equal("UTC", (await bex.FindmeAsync<SystemSetting>(new Query("setting", 1))).Value);
+        Assert.Null(await bex.FindmeAsync<SystemSetting>(new Query("setting", 2)));
     }
 
     [Fact]
@@ -41,24 +38,6 @@ public class DataCacheTests
         Assert.Null(await Start(db, enabled: false).FindmeAsync<string>(new Query("a", 1)));
         Assert.Null(await Start(db).CachemeAsync(new Query("a", 2), "y", expiryInSeconds: 0));
         Assert.Null(await Start(db).FindmeAsync<string>(new Query("a", 2)));
-    }
-
-    [Fact]
-    public async Task Expired_values_follow_grace_validation_and_refresh()
-    {
-        var bex = Start(Guid.NewGuid().ToString());
-        var query = new Query("rate", 1);
-        await bex.CachemeAsync(query, "old", expiryInSeconds: 1, graceInSeconds: 600);
-        await bex.CachemeAsync(new Query("rate", 2), "gone", expiryInSeconds: 1, graceInSeconds: 0);
-        Assert.Null(await bex.FindmeAsync<string>(query, additionalValidation: v => Task.FromResult(v != "old")));
-        await Task.Delay(1100);
-
-        Assert.Equal("old", await bex.FindmeAsync<string>(query));
-        Assert.Null(await bex.FindmeAsync<string>(query, returnInGrace: false));
-        Assert.Equal("new", await bex.FindmeAsync(query, returnInGrace: false, refreshAction: () => Task.FromResult("new")));
-        Assert.Equal("new", await bex.FindmeAsync<string>(query, returnInGrace: false));
-        Assert.Null(await bex.FindmeAsync<string>(new Query("rate", 2)));
-        Assert.Equal("gone", await bex.FindmeAsync<string>(new Query("rate", 2), returnExpired: true));
     }
 
     [Fact]

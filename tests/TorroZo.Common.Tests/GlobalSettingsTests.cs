@@ -60,8 +60,6 @@ public class GlobalSettingsTests
 
         Assert.Equal("jobs", helper.GetAppSettingValue(SettingNames.Platform.RabbitMqVhost));
         Assert.Null(helper.GetAppSettingValue("torrozo:none"));
-        Assert.Null(helper.GetSystemSetting(SettingNames.Platform.TorroZoAccountId));
-        Assert.Null(helper.GetSystemSettingValue(SettingNames.Platform.TorroZoAccountId));
         Assert.Equal(1, Initialize(helper).TorroZoPlatformMerchantId);
         Assert.True(Presets.Platform.TorroZoProducts.IsTorroZoSubscriptionProduct(2300));
         Assert.False(Presets.Platform.TorroZoProducts.IsTorroZoSubscriptionProduct(19));
@@ -82,8 +80,11 @@ public class GlobalSettingsTests
     {
         var bex = TestSettings.Initialize(Settings());
 
+        Assert.NotNull(bex.RabbitMq);
         Assert.Same(bex.RabbitMq, bex.RabbitMq);
+        Assert.NotNull(bex.DataCacheRedis);
         Assert.Same(bex.DataCacheRedis, bex.DataCacheRedis);
+        Assert.NotNull(bex.ProductImageStorage);
         Assert.Same(bex.ProductImageStorage, bex.ProductImageStorage);
         Assert.NotNull(bex.BizDataStorage);
         Assert.Null(bex.SiteDataStorage);

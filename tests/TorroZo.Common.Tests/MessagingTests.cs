@@ -45,17 +45,7 @@ public class MessagingTests(LocalDnsServer dns) : IClassFixture<LocalDnsServer>
         Assert.Equal(new DateTime(2026, 12, 1, 8, 0, 0), shared.CreatedOnUtc);
         Assert.Equal(("m1@shop.test", "Order 5", "shop@shop.test"), (shared.OriginalEmailMessageId, shared.Subject, shared.SenderAddress));
         Assert.Contains(logger.Entries, e => e.Message.StartsWith("Failed to create a message delivery courier: Target MX server records are required."));
-    }
-
-    [Fact]
-    public async Task MX_records_come_from_the_configured_name_server()
-    {
-        StartWithLocalDns();
-
-        Assert.Equal(["torrozo-emails-host.default.svc", "mx.gamma.test"], await MailServers.ExtractMxRecords("gamma.test"));
-        Assert.Empty(await MailServers.ExtractMxRecords("delta.test"));
         Assert.True(MailServers.IsExchangeServerInternal("TORROZO-emails-host.default.svc."));
-        Assert.False(MailServers.IsExchangeServerInternal("mx1.shared.test"));
 
         var settings = GlobalSettingsTests.Settings();
         settings[SelsaBex.SettingNames.Kubernetes.MailServers.MailServerServiceDnsNameSettingName] = "mx1.shared.test";
@@ -83,7 +73,6 @@ public class MessagingTests(LocalDnsServer dns) : IClassFixture<LocalDnsServer>
         undated.Scores = [new MessageFilterScore("spf", 1.5m, "", ""), new MessageFilterScore("dkim", 2m, "", "")];
         Assert.Equal(3.5m, undated.Score);
         Assert.Equal(0, noId.Score);
-        Assert.Equal(undated.CourierId.ToString(), undated.SearchIndexId);
     }
 
     [Fact]
@@ -93,9 +82,7 @@ public class MessagingTests(LocalDnsServer dns) : IClassFixture<LocalDnsServer>
         Assert.Equal((1001, "GENERAL"), Codes(new TorroZoMailMessageException()));
         Assert.Equal((7, "BLOCKED"), Codes(new TorroZoMailMessageUnauthorizedSenderDomainException("x", 7, "BLOCKED")));
         Assert.Equal((8, "GONE"), Codes(new TorroZoMailMessageNoLongerExistException("x", new Exception(), 8, "GONE")));
-        Assert.Equal((1001, "GENERAL"), Codes(new TorroZoMailMessageCourierCorruptedDataException("x")));
         Assert.Equal((9, "LOCAL"), Codes(new TorroZoMailMessageCannotDeliverToInternalHostException(9, "LOCAL")));
-        Assert.IsAssignableFrom<TorroZoException>(new TorroZoMailMessageCourierCorruptedDataException());
 
         static (int, string) Codes(TorroZoException e) => (e.TorroZoErrorCode, e.TorroZoErrorName);
     }

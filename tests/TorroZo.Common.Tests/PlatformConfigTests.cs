@@ -104,6 +104,7 @@ public class PlatformConfigTests
         Assert.Null(config.StorageConfig.S3StorageConnectionString);
         Assert.Null(config.Storage);
         Assert.True(config.RabbitMq!.Initialized);
+        Assert.NotNull(config.RedisCache);
         Assert.Same(config.RedisCache, config.RedisCache);
     }
 
@@ -130,6 +131,7 @@ public class PlatformConfigTests
         var platform = new AppConfig(OeAppType.Platform, Json);
         Assert.Null(platform.RabbitMq);
         Assert.Equal("127.0.0.1:6379,db=1", platform.DataConfig.RedisConnectionString);
+        Assert.NotNull(platform.RedisCache);
         Assert.Same(platform.RedisCache, new AppConfig(OeAppType.Platform, Json).RedisCache);
 
         Assert.Throws<ArgumentOutOfRangeException>(() => new AppConfig(OeAppType.Orion, Json));

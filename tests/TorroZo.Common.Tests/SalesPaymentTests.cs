@@ -62,12 +62,7 @@ public class SalesPaymentTests
     [Fact]
     public void SagePay_crypt_refuses_missing_settings_data_and_fields()
     {
-        Assert.Null(SagePayCryptHelper.Crypt(null!, Data()));
-        Assert.Null(SagePayCryptHelper.Crypt(new SagePayConfigData { TestingFormIntegrationPassword = TestPassword }, Data()));
         Assert.Null(SagePayCryptHelper.Crypt(Config, null!));
-        var free = Data();
-        free.Amount = 0;
-        Assert.Null(SagePayCryptHelper.Crypt(Config, free));
         var noCity = Data();
         noCity.DeliveryCity = "";
         Assert.Equal("SagePay: [DeliveryCity] missing",

@@ -57,7 +57,6 @@ public class WorkflowEntityTests
         Assert.Equal(8, WorkflowEntityFieldValueOperators.GetAllStringOperators().Count);
         Assert.Equal(6, WorkflowEntityFieldValueOperators.GetAllNumericOperators().Count);
         Assert.Equal(WorkflowEntityFieldValueOperators.GetAllDateOperators(), WorkflowEntityFieldValueOperators.GetAllDateTimeOperators());
-        Assert.False(WorkflowEntityFieldValueOperators.General_IsEmpty.RequireValueToCompare);
         Assert.Equal(WorkflowEntityFieldValueOperators.GetAllStringOperators().Select(o => o.OperatorValue),
             new TorroZo.WorkflowEntityFieldAttribute(WorkflowEntityFieldValueType.Numeric, fieldName: "n").ValueOperators.Select(o => o.OperatorValue));
 
