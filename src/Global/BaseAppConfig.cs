@@ -27,8 +27,7 @@ public abstract class BaseAppConfig : IAppConfig
     // ── Lazy Rest singletons for infrastructure connections ───────────────────
     private Rest? _rabbitMq;
     /// <summary>
-    /// Points at an entry in SharedRestInstances. After DisposeAllSharedRedisConnections it may
-    /// still hold a disposed instance.
+    /// Points at an entry in SharedRestInstances; it is rebuilt when that entry has been disposed.
     /// </summary>
     private Rest? _cache;
     private Rest? _storage;
@@ -86,9 +85,9 @@ public abstract class BaseAppConfig : IAppConfig
     {
         get
         {
-            // A cached instance is returned before any config is read, so later changes to
-            // DataConfig do not swap the client for this config object.
-            if (_cache != null) return _cache;
+            // A cached instance that is still registered is returned before any config is read, so
+            // later changes to DataConfig do not swap the client for this config object.
+            if (_cache != null && SharedRestInstances.Values.Contains(_cache)) return _cache;
             // Without a Redis connection string the getter returns null even though the property
             // type is non-nullable; callers must check for null.
             if (DataConfig?.RedisConnectionString.IsNotNullOrEmpty() != true) return null!;
@@ -292,8 +291,7 @@ public abstract class BaseAppConfig : IAppConfig
                 catch (Exception) { /* swallow in teardown */ }
             }
 
-            // After clearing, the next RedisCache access on a config without a cached _cache
-            // creates a fresh instance.
+            // After clearing, the next RedisCache access creates a fresh instance.
             SharedRestInstances.Clear();
         }
     }

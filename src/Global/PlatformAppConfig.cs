@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using TorroZo.Common.Helpers;
 using TorroZo.Common.Platform;
 
 namespace TorroZo.Common.Global;
@@ -17,9 +18,10 @@ public class PlatformAppConfig: BaseAppConfig
     }
 
     /// <summary>
-    /// This is a fixed placeholder value, and the same string is returned for every instance.
+    /// Read from the "torrozo:appClient:globalSecretKey" setting; a placeholder when it is unset.
     /// </summary>
-    public string AppClientGlobalSecretKey => "YOUR_APP_CLIENT_GLOBAL_SECRET_KEY";
+    public string AppClientGlobalSecretKey =>
+        JsonConfigParser.GetValue(JsonConfig!, "torrozo:appClient:globalSecretKey", "YOUR_APP_CLIENT_GLOBAL_SECRET_KEY");
     public string AppClientTorroZoApiIssuer => "torrozo-platform";
     
 }

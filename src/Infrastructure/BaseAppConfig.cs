@@ -104,7 +104,7 @@ public abstract class BaseAppConfig : IAppConfig
                 }
 
                 // Build connection string
-                var connectionString = $"amqp://{authKey}:{authSecret}@{parsedHost}:{(parsedPort > 0 ? parsedPort : 5672)}/{vhost}";
+                var connectionString = $"amqp://{Uri.EscapeDataString(authKey ?? "")}:{Uri.EscapeDataString(authSecret ?? "")}@{parsedHost}:{(parsedPort > 0 ? parsedPort : 5672)}/{vhost}";
 
                 // Create and cache the connection
                 _queue = new Rest(new RestConfig(RestMode.RabbitMQ)
@@ -126,7 +126,8 @@ public abstract class BaseAppConfig : IAppConfig
         {
             // Returns null when no Redis connection string is configured, and that null is not
             // cached, so a later call checks again.
-            if (_cache != null || this.DataConfig?.RedisConnectionString.IsNotNullOrEmpty() != true)
+            if ((_cache != null && SharedRestInstances.Values.Contains(_cache))
+                || this.DataConfig?.RedisConnectionString.IsNotNullOrEmpty() != true)
             {
                 return _cache;
             }

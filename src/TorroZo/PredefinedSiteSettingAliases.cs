@@ -36,7 +36,7 @@ public class PredefinedSiteSettingAliases
         public const string ContactEmail = "osite.settings.social.email";
         public const string Twitter      = "osite.settings.social.twitter";
         public const string Facebook     = "osite.settings.social.facebook";
-        public const string Instagram    = "osite.settings.social";
+        public const string Instagram    = "osite.settings.social.instagram";
         public const string LinkedIn     = "osite.settings.social.linkedin";
     }
 
@@ -111,8 +111,8 @@ public class PredefinedSiteSettingAliases
         public static Dictionary<string, string> SortDisplays =
             new Dictionary<string, string>()
             {
-                { "Most recent", SortDisplay_CreatedOnUtc_Asc },
-                { "Oldest", SortDisplay_CreatedOnUtc_Desc },
+                { "Most recent", SortDisplay_CreatedOnUtc_Desc },
+                { "Oldest", SortDisplay_CreatedOnUtc_Asc },
                 { "Name (A-Z)", SortDisplay_Name_Asc },
                 { "Name (Z-A)", SortDisplay_Name_Desc },
                 { "Price (Low-High)", SortDisplay_UnitPrice_Asc },

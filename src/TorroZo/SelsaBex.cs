@@ -48,7 +48,8 @@ namespace TorroZo
             if (logger != null) Logger = logger;
         }
 
-        public string AppClientGlobalSecretKey => "<app-client-global-secret-key>";
+        public string AppClientGlobalSecretKey =>
+            SettingManager?.GetAppSettingValue("torrozo:appClient:globalSecretKey") ?? "<app-client-global-secret-key>";
 
         public string AppClientTorroZoApiIssuer => "torrozo-platform";
 
@@ -355,6 +356,7 @@ namespace TorroZo
             {
                 LogError(default, ex, "Queuing a job failed: object:{ObjectType}, msg: {Message} ",
                     messageType.Name, message?.JsonSerialize(true));
+                throw;
             }
         }
 
@@ -770,8 +772,7 @@ namespace TorroZo
                         {
                             var idString = SelsaBex.Instance.SystemSettings.FirstOrDefault(item
                                 => item.Name == SettingNames.Platform.TorroZoSubscriptionProductIds)?.Value ?? "2300";
-                            torrozoSubscriptionProductIds = new List<long>();
-                            torrozoSubscriptionProductIds.AddRange(idString.GetLongIntArrayFromString(","));
+                            torrozoSubscriptionProductIds = new List<long>(idString.GetLongIntArrayFromString(","));
                         }
 
                         return torrozoSubscriptionProductIds.Any(item => item == productId);
@@ -783,8 +784,7 @@ namespace TorroZo
                         {
                             var idString = SelsaBex.Instance.SystemSettings.FirstOrDefault(item
                                 => item.Name == SettingNames.Platform.TorroZoDomainRegistrationProductIds)?.Value ?? "19";
-                            torrozoDomainRegistrationProductIds = new List<long>();
-                            torrozoDomainRegistrationProductIds.AddRange(idString.GetLongIntArrayFromString(","));
+                            torrozoDomainRegistrationProductIds = new List<long>(idString.GetLongIntArrayFromString(","));
                         }
 
                         return torrozoDomainRegistrationProductIds.Any(item => item == productId);

@@ -195,10 +195,8 @@ public class TorroZoCachePaths
     public static string EntityFieldValueCollectionForEntity(long ownerId, long referenceId1 = 0, long referenceId2 = 0,
       long referenceId3 = 0)
     {
-      // The three ids are joined without a separator, so (1, 23, 0) and (12, 3, 0) both hash
-      // "1230" and share a key.
       return "templates/entityFields/Values/{0}-{1}.json".FormatWith(ownerId,
-        EncryptHelper.MD5Encrypt("{0}{1}{2}".FormatWith(referenceId1, referenceId2,referenceId3)));
+        EncryptHelper.MD5Encrypt("{0}-{1}-{2}".FormatWith(referenceId1, referenceId2,referenceId3)));
     }
   }
 

@@ -88,6 +88,8 @@ public class CustomFieldTests
         Assert.True(read.ProductPriceVatInclusive());
         Assert.True(read.HasGoogleReCaptchaEnabled());
         Assert.False(read.HasGoogleReCaptchaInvisibleEnabled());
+        Assert.Equal(PredefinedSiteSettingAliases.ECommerce.SortDisplay_CreatedOnUtc_Desc,
+            PredefinedSiteSettingAliases.ECommerce.SortDisplays["Most recent"]);
 
         EntityFieldValueCollection? none = null;
         Assert.True(none.MustLoginToPurchase());

@@ -23,7 +23,8 @@ public class GlobalSettingsTests
         [SettingNames.Platform.BizDataStorageConnectionString] = "s3://127.0.0.1/biz",
         [SettingNames.Platform.RabbitMqUri] = "amqp://127.0.0.1:5672",
         [SettingNames.Platform.RabbitMqVhost] = "jobs",
-        [SettingNames.Platform.TransactionalEmailSmtpHostPort] = "587"
+        [SettingNames.Platform.TransactionalEmailSmtpHostPort] = "587",
+        ["torrozo:appClient:globalSecretKey"] = "app-key"
     };
 
     private class FixedSettings(params SystemSetting[] settings) : IGlobalSettingHelper
@@ -49,6 +50,7 @@ public class GlobalSettingsTests
         Assert.True(bex.DataCacheRedisEnabled);
         Assert.Equal(587, bex.PlatformTransactionalEmailSmtpHostPort);
         Assert.Equal("portal.torrozo.example", bex.TorroZoPortalUrl);
+        Assert.Equal("app-key", bex.AppClientGlobalSecretKey);
     }
 
     [Fact]

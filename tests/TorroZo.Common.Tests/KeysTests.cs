@@ -62,7 +62,8 @@ public class KeysTests
         Assert.Null(C.Site.OSiteByFqdn(""));
         Assert.Equal($"osites/5/routes/{Md5("5--/about")}.json", C.Site.Route(5, "/About"));
         Assert.Equal(C.Site.Route(5, "/a", "Shop.example"), C.Site.Route(5, "/A", "shop.example"));
-        Assert.Equal($"templates/entityFields/Values/3-{Md5("1230")}.json", C.Templates.EntityFieldValueCollectionForEntity(3, 1, 23));
+        Assert.Equal($"templates/entityFields/Values/3-{Md5("1-23-0")}.json", C.Templates.EntityFieldValueCollectionForEntity(3, 1, 23));
+        Assert.NotEqual(C.Templates.EntityFieldValueCollectionForEntity(3, 1, 23), C.Templates.EntityFieldValueCollectionForEntity(3, 12, 3));
         Assert.Equal($"products/images-cache/1/2/shoe-{Md5("200-100-trimmed-fff")}.webp",
             C.Storage.ProductImageDataCache(1, 2, "shoe.png", 200, 100, true, "fff", ".webp"));
         Assert.Equal($"products/images-cache/1/2/shoe-{Md5("0-0-")}.png",

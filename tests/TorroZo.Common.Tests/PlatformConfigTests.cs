@@ -14,7 +14,8 @@ public class PlatformConfigTests
           "messages": {"twilio": {"accountSid": "AC1", "authToken": "tok", "defaultCountryCode": "44", "defaultSmsNumber": "+440"},
                        "queues": {"rabbitmq": {"hostname": "amqp://127.0.0.1:5672", "vhost": "main", "authUser": "u", "authSecret": "s",
                                                "app": {"hostname": "amqp://127.0.0.1:5673", "vhost": "apps"}}}},
-          "search": {"elastic": {"uri": "http://127.0.0.1:9200", "authUser": "eu", "authSecret": "es", "app": {"uri": "http://127.0.0.1:9201"}}}
+          "search": {"elastic": {"uri": "http://127.0.0.1:9200", "authUser": "eu", "authSecret": "es", "app": {"uri": "http://127.0.0.1:9201"}}},
+          "appClient": {"globalSecretKey": "app-key"}
         }}
         """;
 
@@ -36,6 +37,7 @@ public class PlatformConfigTests
         Assert.Equal("amqp://127.0.0.1:5672", config.MessagesConfig.Queues.RabbitMqHostname);
         Assert.Equal("http://127.0.0.1:9200", config.SearchConfig!.ElasticUri);
         Assert.Equal("eu", config.SearchConfig.ElasticAuthUser);
+        Assert.Equal("app-key", config.AppClientGlobalSecretKey);
         Assert.True(config.RabbitMq.Initialized);
         Assert.True(config.Storage.Initialized);
     }
@@ -68,8 +70,8 @@ public class PlatformConfigTests
 
         Global.BaseAppConfig.DisposeAllSharedRedisConnections();
         Assert.Equal(0, Global.BaseAppConfig.GetRedisConnectionStats()["SharedInstanceCount"]);
-        Assert.False(first.RedisCache.Initialized);
-        Assert.NotSame(first.RedisCache, new PlatformAppConfig(Json).RedisCache);
+        Assert.True(first.RedisCache.Initialized);
+        Assert.Same(first.RedisCache, new PlatformAppConfig(Json).RedisCache);
     }
 
     [Fact]

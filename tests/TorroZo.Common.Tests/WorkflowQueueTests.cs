@@ -42,7 +42,7 @@ public class WorkflowQueueTests
     }
 
     [Fact]
-    public void A_failed_publish_is_logged_not_thrown()
+    public void A_failed_publish_is_logged_and_thrown()
     {
         var logger = Start(withQueue: false);
 
@@ -52,7 +52,7 @@ public class WorkflowQueueTests
                 .JsonDeserialize<SalesOrderCreationRequest>()
         };
 
-        SelsaBex.Instance.QueueJob(evt);
+        Assert.ThrowsAny<Exception>(() => SelsaBex.Instance.QueueJob(evt));
 
         var (level, message) = Assert.Single(logger.Entries);
         Assert.Equal(LogLevel.Error, level);
