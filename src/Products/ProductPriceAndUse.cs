@@ -66,5 +66,5 @@ public enum TierPriceChangeType
     TierPriceGroupChange = 20,
     CurrencyChange= 30,
     
-    Other = 20
+    Other = 40
 }

@@ -1,10 +1,9 @@
 namespace TorroZo.Common.Shippings
 {
   /// <summary>
-  /// Maps to the ShippingMethods_AddressLocations table even though it holds country ids; Id and
-  /// Status are not mapped.
+  /// Link between a shipping method and a country; Id and Status are not mapped.
   /// </summary>
-  [RestmeTable(tableName: "ShippingMethods_AddressLocations",
+  [RestmeTable(tableName: "ShippingMethods_Countries",
     ExcludedProperties = new[] { "Id", "Status" })]
   public class ShippingMethodCountryAssociation : BaseEntity
   {

@@ -2,10 +2,9 @@ namespace TorroZo.Common.Shippings;
 
 
 /// <summary>
-/// Maps to the ShippingMethods_Countries table while holding address location ids; Id and Status
-/// are not mapped.
+/// Link between a shipping method and an address location; Id and Status are not mapped.
 /// </summary>
-[RestmeTable(tableName: "ShippingMethods_Countries", ExcludedProperties = new[] { "Id", "Status" })]
+[RestmeTable(tableName: "ShippingMethods_AddressLocations", ExcludedProperties = new[] { "Id", "Status" })]
 public class ShippingMethodLocationAssociation : BaseEntity
 {
   [RestmeDbColumn(columnType: RestmeDbColumnType.Int64, columnName: "ShippingMethodId")]

@@ -71,6 +71,7 @@ public class ContentTests
         Assert.Equal(10, combination.EffectiveProductCombinationStockInStockUnit);
         Assert.Equal(0, new ProductAttributeCombination { EffectiveProductCombinationStockInBaseUnit = 1 }.EffectiveProductCombinationStockInStockUnit);
         Assert.Equal("p_7_v_3", ProductAttributeValueCollection.GetProductAttributeValuesByProduct(7, 3));
+        Assert.NotEqual(TierPriceChangeType.TierPriceGroupChange, TierPriceChangeType.Other);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using TorroZo.Common.Addresses;
@@ -57,6 +58,15 @@ public class SalesPaymentTests
 
         var live = new SagePayConfigData { Vendor = "shop", IsProduction = true, FormIntegrationPassword = LivePassword };
         Assert.Equal("ORDER_1", Decrypt(SagePayCryptHelper.Crypt(live, Data()), LivePassword)["VendorTxCode"]);
+
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new("de-DE");
+        var large = Data();
+        (large.Amount, large.BillingAddress1) = (1234.5m, "Unit 4, Lee & Sons=Co");
+        var largeFields = Decrypt(SagePayCryptHelper.Crypt(Config, large), TestPassword);
+        System.Globalization.CultureInfo.CurrentCulture = culture;
+        Assert.Equal(fields.Keys, largeFields.Keys);
+        Assert.Equal(("1234.50", "Unit 4, Lee  Sons=Co"), (largeFields["Amount"], largeFields["BillingAddress1"]));
     }
 
     [Fact]
@@ -77,7 +87,7 @@ public class SalesPaymentTests
              "CustomerEmail": "ann@shop.test", "CustomerName": "Ann Lee", "CustomerContactFirstName": "Ann", "CustomerContactLastName": "Lee"}
             """);
         var billing = Read<Address>("""
-            {"ContactFullName": "Ann Marie Lee", "AddressLine1": "1 High St", "AddressLine2": "Flat 2", "AddressLine3": ", Rear",
+            {"ContactFullName": "Ann Marie Lee", "AddressLine1": "1 High St", "AddressLine2": "Flat 2", "AddressLine3": "Rear",
              "TownCity": "Leeds", "ZipPostcode": "LS1", "CountryTwoLetterCode": "GB"}
             """);
         var shipping = Read<Address>("""{"ContactFullName": "Bob", "AddressLine1": "2 Low St", "TownCity": "York", "ZipPostcode": "YO1", "CountryTwoLetterCode": "GB"}""");
@@ -136,6 +146,9 @@ public class SalesPaymentTests
         Assert.Equal((4m, 10m), (rate.ShippingRateTieredPriceSetting!.RateTiers[0].Rate, rate.ShippingRateTieredPriceSetting.RateTiers[0].MinimumQuantity));
         Assert.Equal([3L], newRate.ShippingRateCriteria.ExcludeSiteIds);
         Assert.Null(Read<Shippings.ShippingRate>("{}").ShippingRateCriteria);
+        Assert.Equal(("ShippingMethods_Countries", "ShippingMethods_AddressLocations"),
+            (typeof(Shippings.ShippingMethodCountryAssociation).GetCustomAttribute<TorroZo.Restme.Attributes.RestmeTableAttribute>()!.TableName,
+             typeof(Shippings.ShippingMethodLocationAssociation).GetCustomAttribute<TorroZo.Restme.Attributes.RestmeTableAttribute>()!.TableName));
 
         Assert.Equal(["oes_4", "1_ct_44", "sc_2", "acc_1", "acc_1", "cus_6", "con_7", "acc_1", "prom_3", "cus_5"],
         [

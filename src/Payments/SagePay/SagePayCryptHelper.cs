@@ -29,7 +29,7 @@ namespace TorroZo.Common.Payments.SagePay
 					throw new TorroZoSecurityException("SagePay: [VendorTxCode] missing");
 				// Already guaranteed by the outer check, so this throw is never reached.
 				if (td.Amount > 0.00m)
-					pList.Add("Amount", td.Amount.ToString("n2"));
+					pList.Add("Amount", td.Amount.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
 				else
 					throw new TorroZoSecurityException("SagePay: [Amount] missing");
 				if (td.Currency.IsNotNullOrEmpty())
@@ -149,9 +149,10 @@ namespace TorroZo.Common.Payments.SagePay
 				else
 					pList.Add("Apply3DSecure", "0");
 
-				// Values go in raw, neither encoded nor decoded, so an ampersand or equals sign
-				// inside a value stays as it is in the string.
-				var crypt = pList.ParseIntoQueryString(decode: false, encode: false);
+				// Values go in raw, neither encoded nor decoded; an ampersand inside a value is dropped,
+				// as it would start another field.
+				var crypt = pList.ToDictionary(p => p.Key, p => p.Value.Replace("&", string.Empty))
+					.ParseIntoQueryString(decode: false, encode: false);
 				// The key depends on IsProduction, so a test password never encrypts a live
 				// request; the leading "@" is prefixed to the encrypted text.
 				return $"@{crypt.AesEncrypt(setting.IsProduction ? setting.FormIntegrationPassword : setting.TestingFormIntegrationPassword)}";
@@ -179,9 +180,7 @@ namespace TorroZo.Common.Payments.SagePay
 					// The last word is the surname, e.g. "Ann Marie Lee" gives surname "Lee" and
 					// first names "Ann Marie".
 					deliverySurname = fullName[^1];
-					// Replace removes every occurrence of the surname, so "Lee Lee" leaves empty
-					// first names and falls back to the order contact.
-					deliveryFirstName = shippingAddress.ContactFullName.Replace(deliverySurname, string.Empty).Trim();
+					deliveryFirstName = string.Join(" ", fullName[..^1]);
 				}
 			}
 
@@ -192,7 +191,7 @@ namespace TorroZo.Common.Payments.SagePay
 				if (fullName != null && fullName.Length > 1)
 				{
 					billingSurname = fullName[^1];
-					billingFirstName = billingAddress.ContactFullName.Replace(billingSurname, string.Empty).Trim();
+					billingFirstName = string.Join(" ", fullName[..^1]);
 				}
 			}
 
@@ -214,7 +213,7 @@ namespace TorroZo.Common.Payments.SagePay
 			{
 				BillingState = billingAddress?.StateProvince,
 				BillingAddress1 = billingAddress?.AddressLine1,
-				BillingAddress2 = $"{billingAddress?.AddressLine2}{(billingAddress != null && billingAddress.AddressLine3.IsNotNullOrEmpty() ? billingAddress?.AddressLine3 : "")}",
+				BillingAddress2 = string.Join(", ", new[] { billingAddress?.AddressLine2, billingAddress?.AddressLine3 }.Where(line => line.IsNotNullOrEmpty())),
 				BillingCity = billingAddress?.TownCity,
 				BillingCountry = billingAddress?.CountryTwoLetterCode,
 				BillingFirstnames = billingFirstName,
@@ -222,7 +221,7 @@ namespace TorroZo.Common.Payments.SagePay
 				BillingSurname = billingSurname,
 				BillingPostCode = billingAddress?.ZipPostcode,
 				DeliveryAddress1 = shippingAddress?.AddressLine1,
-				DeliveryAddress2 = $"{shippingAddress?.AddressLine2}{(shippingAddress != null && shippingAddress.AddressLine3.IsNotNullOrEmpty() ? shippingAddress?.AddressLine3 : "")}",
+				DeliveryAddress2 = string.Join(", ", new[] { shippingAddress?.AddressLine2, shippingAddress?.AddressLine3 }.Where(line => line.IsNotNullOrEmpty())),
 				DeliveryCity = shippingAddress?.TownCity,
 				DeliveryCountry = shippingAddress?.CountryTwoLetterCode,
 				DeliveryFirstnames = deliveryFirstName,
