@@ -20,7 +20,7 @@ namespace TorroZo.Common.Accounts
         {
             Name = name;
             NormalizedName = normalizedName;
-            ConcurrencyStamp = concurrencyStamp;
+            ConcurrencyStamp = concurrencyStamp ?? ConcurrencyStamp;
         }
 
         [DbColumn] public string Name { get; set; }

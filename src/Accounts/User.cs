@@ -16,13 +16,13 @@ namespace TorroZo.Common.Accounts
         /// Computed from Username and read-only; it is null when Username is null and follows every
         /// change to it.
         /// </summary>
-        [DbColumn] public string NormalizedUserName { get => Username?.ToUpper(); }
+        [DbColumn] public string NormalizedUserName { get => Username?.ToUpperInvariant(); }
         [DbColumn] public required string Email { get; set; }
         /// <summary>
         /// The confirmation flags are exposed to workflows as String fields, not booleans.
         /// </summary>
         [DbColumn] [WorkflowEntityField(WorkflowEntityFieldValueType.String)] public bool EmailConfirmed { get; set; }
-        [DbColumn] public string NormalizedEmail { get => Email?.ToUpper(); }
+        [DbColumn] public string NormalizedEmail { get => Email?.ToUpperInvariant(); }
         [DbColumn] public required string PhoneNumber { get; set; }
         [DbColumn] [WorkflowEntityField(WorkflowEntityFieldValueType.String)] public bool PhoneNumberConfirmed { get; set; }
         [DbColumn] [WorkflowEntityField(WorkflowEntityFieldValueType.DateTime)] public DateTime CreatedOnUtc { get; set; }

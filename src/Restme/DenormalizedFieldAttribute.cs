@@ -199,6 +199,7 @@ public class RestmeSimpleQuery
     /// <param name="query">The query expression.</param>
     /// <param name="sort">The sort/order by clause.</param>
     /// <param name="limit">The limit for records (default: 1).</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     public RestmeSimpleQuery(string query, string? sort = null, int limit = 1)
     {
         // No validation happens here, so a null or blank query is stored as given.

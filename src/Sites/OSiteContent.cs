@@ -106,7 +106,7 @@ public class OSiteContent : BaseEntity
     [RestmeDbColumn(RestmeDbColumnType.Bit)]
     public bool FeatureImageFileItemIsPublic { get; set; }
 
-    [RestmeDbColumn(RestmeDbColumnType.GeneralDateTime)]
+    [RestmeDbColumn(RestmeDbColumnType.String)]
     public string FeatureImageFileItemDirectAccessPath { get; set; }
 
     [RestmeDbColumn(RestmeDbColumnType.String)]

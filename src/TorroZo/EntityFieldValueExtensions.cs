@@ -108,9 +108,9 @@ public static class EntityFieldValueExtensions {
         case EntityFieldType.FileUpload: {
           var settings = field.ValueSettings.JsonDeserialize<FileUploadFieldSettings>();
           if (longStringValue.IsNotNullOrEmpty()) {
-            // With more than one upload allowed, the text is treated as a comma-separated list,
-            // e.g. "a.png,b.png" becomes two entries.
-            return settings?.MaxUploadFiles > 1
+            // With more than one upload allowed, an array target gets the comma-separated list,
+            // e.g. "a.png,b.png" becomes two entries; other targets get the text.
+            return settings?.MaxUploadFiles > 1 && typeof(T).IsArray
               ? (T)Convert.ChangeType(
                 longStringValue.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), typeof(T))
               : (T)Convert.ChangeType(longStringValue, typeof(T));

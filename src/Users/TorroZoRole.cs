@@ -13,14 +13,13 @@ namespace TorroZo.Common.Users
         }
 
         /// <summary>
-        /// userId is accepted but never stored. A null concurrencyStamp replaces the generated
-        /// default with null.
+        /// userId is accepted but never stored. A null concurrencyStamp keeps the generated default.
         /// </summary>
         public TorroZoRole(string name, string normalizedName = null, string concurrencyStamp = null, long userId = 0)
         {
             Name = name;
             NormalizedName = normalizedName;
-            ConcurrencyStamp = concurrencyStamp;
+            ConcurrencyStamp = concurrencyStamp ?? ConcurrencyStamp;
         }
 
         [RestmeDbColumn(RestmeDbColumnType.TEXT, ColumnName = "Name")]

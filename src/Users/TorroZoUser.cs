@@ -22,9 +22,7 @@ public class TorroZoUser : BaseEntity
     [RestmeDbColumn(RestmeDbColumnType.String, ColumnAlias = "NormalizedUserName")]
     public string NormalizedUserName
     {
-        // ToUpper uses the current culture, so the same name can normalize differently under
-        // different cultures.
-        get { return Username?.ToUpper(); }
+        get { return Username?.ToUpperInvariant(); }
     }
 
     [RestmeDbColumn(RestmeDbColumnType.String, ColumnAlias = "Email")]
@@ -40,7 +38,7 @@ public class TorroZoUser : BaseEntity
     [RestmeDbColumn(RestmeDbColumnType.String, ColumnAlias = "NormalizedEmail")]
     public string NormalizedEmail
     {
-        get { return Email?.ToUpper(); }
+        get { return Email?.ToUpperInvariant(); }
     }
 
     [RestmeDbColumn(RestmeDbColumnType.String, ColumnAlias = "PhoneNumber")]

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Reflection;
 using CsvHelper;
 using TorroZo.Common.Customers;
 using TorroZo.Common.Directory;
@@ -97,6 +98,10 @@ public class AccountsRecordsTests
         Assert.Equal("https://shop.test", stats.OpenDetails!.Links[0].Link);
         stats.OpenDetailsJson = "{broken";
         Assert.ThrowsAny<Exception>(() => stats.OpenDetails);
+
+        Assert.Equal(["vw_Reports_Merchant_CustomerEfficiencyMetrics", "vw_Reports_Merchant_CustomerSupportMetrics"],
+            new[] { typeof(Accounts.Reporting.MerchantCustomerEfficiencyMetrics), typeof(Accounts.Reporting.MerchantCustomerSupportMetrics) }
+                .Select(t => t.GetCustomAttribute<RestmeDbCollectionAttribute>()!.CollectionName));
     }
 
     [Fact]

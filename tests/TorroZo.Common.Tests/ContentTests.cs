@@ -1,3 +1,4 @@
+using System.Reflection;
 using Newtonsoft.Json.Linq;
 using TorroZo.Common.Entities;
 using TorroZo.Common.Inventory;
@@ -100,6 +101,8 @@ public class ContentTests
         Assert.Equal("12_3", content.SearchIndexId);
         Assert.Null(new OSiteContent { BlockContentSource = "{}" }.ContentBlocks);
         Assert.Null(new SiteContentProductCarouselBlock().ProductCategoryIds);
+        Assert.Equal(TorroZo.Restme.Attributes.RestmeDbColumnType.String, typeof(OSiteContent).GetProperty(nameof(OSiteContent.FeatureImageFileItemDirectAccessPath))!
+            .GetCustomAttribute<TorroZo.Restme.Attributes.RestmeDbColumnAttribute>()!.ColumnType);
 
 #pragma warning disable CS0618
         content.ContentCustomValues = [new EntityFieldValue { EntityFieldAlias = "hero", EntityFieldType = EntityFieldType.TextBox, ShortStringValue = "big" }];

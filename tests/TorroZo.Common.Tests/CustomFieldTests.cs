@@ -50,6 +50,7 @@ public class CustomFieldTests
 
         var upload = new EntityField { FieldType = EntityFieldType.FileUpload, ValueSettings = """{"MaxUploadFiles": 3}""" };
         Assert.Equal(["a", "b"], EntityFieldValueExtensions.GetValueOrDefault<string[]>(upload, new EntityFieldValue { LongStringValue = "a,b" })!);
+        Assert.Equal("a,b", EntityFieldValueExtensions.GetValueOrDefault<string>(upload, new EntityFieldValue { LongStringValue = "a,b" }));
         var defaulted = new EntityFieldValue();
         defaulted.AssignDefaultValue(new EntityField { FieldType = EntityFieldType.RichHTMLContent, FieldDefaultValue = "<p/>" });
         Assert.Equal("<p/>", defaulted.LongStringValue);

@@ -41,7 +41,7 @@ public class RecordMetadataTests
     {
         var field = new DenormalizedFieldAttribute("users", "email");
         const string query = "  id = {userId}   AND  role = 'admin' ";
-        var byQuery = new DenormalizedFieldAttribute("users", new RestmeSimpleQuery(query, "name 'asc'") { Query = query });
+        var byQuery = new DenormalizedFieldAttribute("users", new RestmeSimpleQuery(query, "name 'asc'"));
 
         Assert.True(field.IsFieldBased);
         Assert.False(field.IsQueryBased);

@@ -2,11 +2,7 @@ using TorroZo.Common.Restme;
 
 namespace TorroZo.Common.Accounts.Reporting
 {
-    /// <summary>
-    /// Maps to the merchant loyalty view name; the properties below differ from those of
-    /// MerchantCustomerLoyaltyMetrics.
-    /// </summary>
-    [RestmeDbCollection("vw_Reports_Merchant_CustomerLoyaltyMetrics")]
+    [RestmeDbCollection("vw_Reports_Merchant_CustomerEfficiencyMetrics")]
     public class MerchantCustomerEfficiencyMetrics
     {
         [DbColumn] public decimal CustomerAcquisitionCost { get; set; }
