@@ -27,7 +27,7 @@ public abstract class BaseAppConfig : IAppConfig
     // ── Lazy Rest singletons for infrastructure connections ───────────────────
     private Rest? _rabbitMq;
     /// <summary>
-    /// Points at an entry in SharedRestInstances; it is rebuilt when that entry has been disposed.
+    /// Points at an entry in SharedRestInstances; it is looked up again once that entry is disposed.
     /// </summary>
     private Rest? _cache;
     private Rest? _storage;
@@ -85,9 +85,9 @@ public abstract class BaseAppConfig : IAppConfig
     {
         get
         {
-            // A cached instance that is still registered is returned before any config is read, so
+            // A cached instance that is not disposed is returned before any config is read, so
             // later changes to DataConfig do not swap the client for this config object.
-            if (_cache != null && SharedRestInstances.Values.Contains(_cache)) return _cache;
+            if (_cache is { Initialized: true }) return _cache;
             // Without a Redis connection string the getter returns null even though the property
             // type is non-nullable; callers must check for null.
             if (DataConfig?.RedisConnectionString.IsNotNullOrEmpty() != true) return null!;

@@ -14,14 +14,14 @@ public class PlatformAppConfig: BaseAppConfig
     public int AppClientRefreshTokenExpiryInDays = 30;
     public PlatformAppConfig(string jsonConfig, ILogger? logger = null) : base(CoreApp.Platform, jsonConfig, logger)
     {
-        
+        AppClientGlobalSecretKey = JsonConfigParser.GetValue(
+            JsonConfig!, "torrozo:appClient:globalSecretKey", "YOUR_APP_CLIENT_GLOBAL_SECRET_KEY");
     }
 
     /// <summary>
     /// Read from the "torrozo:appClient:globalSecretKey" setting; a placeholder when it is unset.
     /// </summary>
-    public string AppClientGlobalSecretKey =>
-        JsonConfigParser.GetValue(JsonConfig!, "torrozo:appClient:globalSecretKey", "YOUR_APP_CLIENT_GLOBAL_SECRET_KEY");
+    public string AppClientGlobalSecretKey { get; }
     public string AppClientTorroZoApiIssuer => "torrozo-platform";
     
 }

@@ -201,7 +201,7 @@ public abstract class BaseAppConfig : IAppConfig
             // Redis is created once per connection string per process and shared by every config
             // instance. An empty or missing connection string leaves this null on every call.
             if (
-                (_redisCache == null || !SharedRestInstances.Values.Contains(_redisCache))
+                _redisCache is not { Initialized: true }
                 && DataConfig?.RedisConnectionString is { } connectionString
                 && connectionString.IsNotNullOrEmpty()
             )

@@ -48,8 +48,7 @@ namespace TorroZo
             if (logger != null) Logger = logger;
         }
 
-        public string AppClientGlobalSecretKey =>
-            SettingManager?.GetAppSettingValue("torrozo:appClient:globalSecretKey") ?? "<app-client-global-secret-key>";
+        public string AppClientGlobalSecretKey { get; private set; }
 
         public string AppClientTorroZoApiIssuer => "torrozo-platform";
 
@@ -260,6 +259,8 @@ namespace TorroZo
                 TorroZoStorageServer = settingManager.GetAppSettingValue("torrozo:platform:storageServer"),
                 TorroZoAuthClientId = settingManager.GetAppSettingValue("torrozo:appClient:AuthClientId"),
                 TorroZoAuthClientSecret = settingManager.GetAppSettingValue("torrozo:appClient:AuthClientSecret"),
+                AppClientGlobalSecretKey = settingManager.GetAppSettingValue("torrozo:appClient:globalSecretKey") ??
+                                           "<app-client-global-secret-key>",
                 DatabasesCoreDbConnectionString = settingManager.GetAppSettingValue(SettingNames.Platform
                     .DatabasesCoreDbConnectionString),
 
