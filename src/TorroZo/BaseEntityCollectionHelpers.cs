@@ -9,11 +9,11 @@ public static class BaseEntityCollectionHelpers {
     bool returnEmptyCollectionIfNullOrNoRecords = true) where T : BaseEntity where TC : BaseEntityCollection<T>,
     new() {
     var collection = new TC();
-    var    tCol    = data == null ? null : data.ToList();
+    var records = data == null ? null : data.ToList();
 
-    if (!(tCol?.Count > 0))
+    if (!(records?.Count > 0))
       return returnEmptyCollectionIfNullOrNoRecords ? collection : null;
-    collection.AddRange(tCol);
+    collection.AddRange(records);
 
     // A non-positive total leaves the count at 0 instead of storing a meaningless number.
     if (totalRecordCount > 0) {

@@ -65,13 +65,13 @@ namespace TorroZo
                 TorroZo.Common.Storage.StorageType storageType, int width = 0, int height = 0, bool trimmed = false,
                 string fillBackgroundHex = null, string customExtension = null, int ha = 0, int va = 0)
             {
-                var bizDataFolder = $"biz-data-cache";
-                var accountFolder = $"accounts-cache";
+                var bizDataFolder = "biz-data-cache";
+                var accountFolder = "accounts-cache";
                 fileExtension = customExtension.IsNotNullOrEmpty() ? customExtension : fileExtension;
-                var horizontalAlign = $"{(ha <= 0 ? "" : "ha-" + ha)}{(va <= 0 ? "" : "va-" + va)}";
+                var alignment = $"{(ha <= 0 ? "" : "ha-" + ha)}{(va <= 0 ? "" : "va-" + va)}";
 
                 var scaledImageNameHashCode =
-                    $"{width}-{height}{(trimmed ? "-trimmed" : "")}{horizontalAlign}-{fillBackgroundHex}".MD5Encrypt();
+                    $"{width}-{height}{(trimmed ? "-trimmed" : "")}{alignment}-{fillBackgroundHex}".MD5Encrypt();
                 switch (storageType)
                 {
                     case TorroZo.Common.Storage.StorageType.BusinessDocuments:

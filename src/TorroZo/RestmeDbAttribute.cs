@@ -60,7 +60,7 @@ public class RestmeDbIdAttribute : Attribute
 }
 
 #endregion
-#region Column represenation
+#region Column representation
 
 [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
 public class RestmeDbRepresentationAttribute : Attribute

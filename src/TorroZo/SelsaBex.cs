@@ -552,7 +552,7 @@ namespace TorroZo
         {
             public class Platform
             {
-                //================== OpenAPi contants start
+                //================== OpenApi constants start
                 public class OpenApi
                 {
                     public const string ApiKeyHeaderName = "oe-api-key";
@@ -564,7 +564,7 @@ namespace TorroZo
                     public const string SiteFqdnHeaderName = "oes-fqdn";
                     public const string DeviceFingerprintHeaderName = "oes-fp";
                 }
-                //================== OpenAPi contants end
+                //================== OpenApi constants end
             }
 
             public class Products
@@ -794,7 +794,7 @@ namespace TorroZo
 
                 public class OSites
                 {
-                    public const double ViewHistoryPreserveInSeconds = 2.592E+06; // ie ~30 days 
+                    public const double ViewHistoryPreserveInSeconds = 2592000; // 30 days
                 }
 
                 public class Domains

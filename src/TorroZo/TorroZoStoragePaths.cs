@@ -94,8 +94,8 @@ namespace TorroZo
                 int width = 0, int height = 0, bool trimmed = false, string fillBackgroundHex = null,
                 string customExtension = null, int ha = 0, int va = 0)
             {
-                var relocatedFilesBizDataAccountRoot = $"biz-data-cache";
-                var relocatedFilesAccountRoot = $"accounts-cache";
+                var relocatedFilesBizDataAccountRoot = "biz-data-cache";
+                var relocatedFilesAccountRoot = "accounts-cache";
 
                 // A custom extension overrides the source extension, which lets a resized copy be
                 // stored in another format.

@@ -119,12 +119,12 @@ namespace TorroZo
                     .ToArray();
                 if (dbColumnAttributes is { } && dbColumnAttributes.Count() > 0)
                 {
-                    var dict1 = dict?.Where(f =>
+                    var foreignKeyFields = dict?.Where(f =>
                         dbColumnAttributes.Count(k => k.Key.Equals(f.Key, StringComparison.InvariantCulture)) > 0);
 
-                    if (dict1 is { } && dict1.Count() > 0)
+                    if (foreignKeyFields is { } && foreignKeyFields.Count() > 0)
                     {
-                        return dict1.Select(f => f.Value.ToSimpleWorkflowEntityField()).ToArray();
+                        return foreignKeyFields.Select(f => f.Value.ToSimpleWorkflowEntityField()).ToArray();
                     }
                 }
             }

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 
 namespace TorroZo;
 
-public static class TorroZoPesetDataTranslator
+public static class TorroZoPresetDataTranslator
 {
     public static Task<string> TranslateAsync(this string data, long accountId)
     {
