@@ -50,7 +50,7 @@ public static class EntityTagHelper
                 throw new ArgumentOutOfRangeException();
         }
 
-        return retObj!;
+        return retObj;
     }
 
     /// <summary>

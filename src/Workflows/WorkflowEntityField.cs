@@ -71,7 +71,7 @@ namespace TorroZo.Common.Workflows
             };
     }
 
-    // This class is to remove all ref to sub entities and reduce comlexity of the payload 
+    // This class is to remove all ref to sub entities and reduce complexity of the payload 
     // sending back to browser
     public class SimpleWorkflowEntityField
     {
@@ -114,12 +114,12 @@ namespace TorroZo.Common.Workflows
         /// comparison value.
         /// </summary>
         public WorkflowEntityFieldValueOperator(int value, string name, bool requireFieldToCompare = true,
-            string addtionalRegularExpression = null, string? valueSelectorIdentifier = null)
+            string additionalRegularExpression = null, string? valueSelectorIdentifier = null)
         {
             OperatorValue = value;
             Name = name;
             RequireValueToCompare = requireFieldToCompare;
-            AdditionalRegularExpressionForValueToCompare = addtionalRegularExpression;
+            AdditionalRegularExpressionForValueToCompare = additionalRegularExpression;
             ValueSelectorIdentifier = valueSelectorIdentifier;
         }
 
