@@ -29,6 +29,6 @@ public class DomainVerificationSummary
     /// </summary>
     public bool IsVerified => IsDnsManaged;
 
-    public Dictionary<DnsClient.Protocol.NsRecord, DnsClient.Protocol.NsRecord> NsRecordMatches { get; set; }
-    public Dictionary<DnsClient.Protocol.DnsResourceRecord, DnsClient.Protocol.DnsResourceRecord> DnsRecordMatches { get; set; }
+    public Dictionary<NsRecord, NsRecord> NsRecordMatches { get; set; }
+    public Dictionary<DnsResourceRecord, DnsResourceRecord> DnsRecordMatches { get; set; }
 }

@@ -67,8 +67,8 @@ namespace TorroZo.Common.Messaging
 				throw new TorroZoMailMessageException("Target domain list is required.");
 			if (deliveryRecord?.MatchedRecipients?.Count <= 0)
 				throw new TorroZoMailMessageException("Target recipient list is empty");
-			OriginalEmailMessageId = message?.MessageId;
-			OriginalEmailResentMessageId = message?.ResentMessageId;
+			OriginalEmailMessageId = message.MessageId;
+			OriginalEmailResentMessageId = message.ResentMessageId;
 			OriginalMessage = originalMessage;
 			MessagePurpose = messagePurpose;
 			CreatedOnUtc = message.Date.UtcDateTime;

@@ -7,10 +7,10 @@ public static class TorroZoMailMessageCourierExtensions
     /// <summary>
     /// Returns distinct lower-cased domains; an address that fails to parse throws.
     /// </summary>
-    private static List<string> ExtractRecipientDomains(this IEnumerable<string> mimeMessage)
+    private static List<string> ExtractRecipientDomains(this IEnumerable<string> addresses)
     {
         var domains = new List<string>();
-        var recipientAddresses = mimeMessage?.Select(MailboxAddress.Parse).ToList();
+        var recipientAddresses = addresses?.Select(MailboxAddress.Parse).ToList();
         if (recipientAddresses?.Count > 0)
         {
             foreach (var mailbox in recipientAddresses.Where(mailbox =>
@@ -50,11 +50,11 @@ public static class TorroZoMailMessageCourierExtensions
 				     records.Add(mappedRecord);
 			    }
 
-			     foreach (var i in mxRecords)
+			     foreach (var mxHost in mxRecords)
 			     {
 				     // Once any MX host is internal, the record stays local.
 				     mappedRecord.IsLocalDestination = mappedRecord.IsLocalDestination ||
-				                                       SelsaBex.Presets.Platform.Emails.MailSevers.IsExchangeServerInternal(i);
+				                                       SelsaBex.Presets.Platform.Emails.MailSevers.IsExchangeServerInternal(mxHost);
 				     if (mappedRecord.IsLocalDestination)
 				     {
 					     break;
