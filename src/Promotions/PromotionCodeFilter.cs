@@ -23,7 +23,7 @@ public class PromotionCodeFilter : BaseQuery
     public EntityStatus Status { get; set; }
 
     /// <summary>
-    /// Additional state filter of type PromotionCodeSta, kept separate from the entity Status.
+    /// Additional state filter of type PromotionCodeStatus, kept separate from the entity Status.
     /// </summary>
-    public PromotionCodeSta Sta { get; set; }
+    public PromotionCodeStatus Sta { get; set; }
 }

@@ -1,6 +1,5 @@
 using TorroZo.Common.Addresses;
 using TorroZo.Common.Payments;
-using TorroZo.Common.Payments.SagePay;
 using TorroZo.Restme.Utils.Encryption;
 
 namespace TorroZo.Common.Payments.SagePay
@@ -15,143 +14,143 @@ namespace TorroZo.Common.Payments.SagePay
 		/// Returns null when settings, vendor or data are missing or the amount is not positive; a
 		/// required field that is empty throws instead.
 		/// </summary>
-		public static string Crypt(SagePayConfigData setting, SagePayCryptData td)
+		public static string Crypt(SagePayConfigData setting, SagePayCryptData cryptData)
 		{
 
-			if (setting != null && setting.Vendor.IsNotNullOrEmpty() && td != null && td.Amount > 0.00m)
+			if (setting != null && setting.Vendor.IsNotNullOrEmpty() && cryptData != null && cryptData.Amount > 0.00m)
 			{
 				// Entries are emitted in insertion order, so the payload lists fields in the order
 				// they are added here.
-				var pList = new Dictionary<string, string>();
-				if (td.VendorTxCode.IsNotNullOrEmpty())
-				    pList.Add("VendorTxCode", td.VendorTxCode.SubString(40));
+				var fields = new Dictionary<string, string>();
+				if (cryptData.VendorTxCode.IsNotNullOrEmpty())
+				    fields.Add("VendorTxCode", cryptData.VendorTxCode.SubString(40));
 				else
 					throw new TorroZoSecurityException("SagePay: [VendorTxCode] missing");
 				// Already guaranteed by the outer check, so this throw is never reached.
-				if (td.Amount > 0.00m)
-					pList.Add("Amount", td.Amount.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
+				if (cryptData.Amount > 0.00m)
+					fields.Add("Amount", cryptData.Amount.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
 				else
 					throw new TorroZoSecurityException("SagePay: [Amount] missing");
-				if (td.Currency.IsNotNullOrEmpty())
-					pList.Add("Currency", td.Currency.ToUpper().Trim());
+				if (cryptData.Currency.IsNotNullOrEmpty())
+					fields.Add("Currency", cryptData.Currency.ToUpper().Trim());
 				else
 					throw new TorroZoSecurityException("SagePay: [Currency] missing");
-				if (td.Description.IsNotNullOrEmpty())
-					pList.Add("Description", td.Description.SubString(100));
+				if (cryptData.Description.IsNotNullOrEmpty())
+					fields.Add("Description", cryptData.Description.SubString(100));
 				else
 					throw new TorroZoSecurityException("SagePay: [Description] missing");
-				if (td.SuccessUrl.IsNotNullOrEmpty())
-					pList.Add("SuccessURL", td.SuccessUrl.Trim().SubString(2000));
+				if (cryptData.SuccessUrl.IsNotNullOrEmpty())
+					fields.Add("SuccessURL", cryptData.SuccessUrl.Trim().SubString(2000));
 				else
 					throw new TorroZoSecurityException("SagePay: [SuccessURL] missing");
-				if (td.FailureURL.IsNotNullOrEmpty())
-					pList.Add("FailureURL", td.FailureURL.Trim().SubString(2000));
+				if (cryptData.FailureURL.IsNotNullOrEmpty())
+					fields.Add("FailureURL", cryptData.FailureURL.Trim().SubString(2000));
 				else
 					throw new TorroZoSecurityException("SagePay: [FailureURL] missing");
-				if (td.CustomerName.IsNotNullOrEmpty())
-					pList.Add("CustomerName", td.CustomerName.SubString(100));
-				if (td.CustomerEmail.IsNotNullOrEmpty())
-					pList.Add("CustomerEMail", td.CustomerEmail.SubString(255));
-				if (td.VendorEmail.IsNotNullOrEmpty())
-					pList.Add("VendorEMail", td.VendorEmail.SubString(255));
+				if (cryptData.CustomerName.IsNotNullOrEmpty())
+					fields.Add("CustomerName", cryptData.CustomerName.SubString(100));
+				if (cryptData.CustomerEmail.IsNotNullOrEmpty())
+					fields.Add("CustomerEMail", cryptData.CustomerEmail.SubString(255));
+				if (cryptData.VendorEmail.IsNotNullOrEmpty())
+					fields.Add("VendorEMail", cryptData.VendorEmail.SubString(255));
 				// Any value other than the two named cases maps to "1".
-				if (td.SendEmail == SagePayTransactionSendEmailType.DoNotSendEitherEmail)
-					pList.Add("SendEMail", "0");
-				else if (td.SendEmail == SagePayTransactionSendEmailType.SendVendorEmailOnly)
-					pList.Add("SendEMail", "2");
+				if (cryptData.SendEmail == SagePayTransactionSendEmailType.DoNotSendEitherEmail)
+					fields.Add("SendEMail", "0");
+				else if (cryptData.SendEmail == SagePayTransactionSendEmailType.SendVendorEmailOnly)
+					fields.Add("SendEMail", "2");
 				else
-					pList.Add("SendEMail", "1");
-				if (td.EmailMessage.IsNotNullOrEmpty())
-					pList.Add("EmailMessage", td.EmailMessage.SubString(7500));
-				if (td.BillingSurname.IsNotNullOrEmpty())
-					pList.Add("BillingSurname", td.BillingSurname.SubString(20));
+					fields.Add("SendEMail", "1");
+				if (cryptData.EmailMessage.IsNotNullOrEmpty())
+					fields.Add("EmailMessage", cryptData.EmailMessage.SubString(7500));
+				if (cryptData.BillingSurname.IsNotNullOrEmpty())
+					fields.Add("BillingSurname", cryptData.BillingSurname.SubString(20));
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingSurname] missing");
-				if (td.BillingFirstnames.IsNotNullOrEmpty())
-					pList.Add("BillingFirstnames", td.BillingFirstnames.SubString(20));
+				if (cryptData.BillingFirstnames.IsNotNullOrEmpty())
+					fields.Add("BillingFirstnames", cryptData.BillingFirstnames.SubString(20));
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingFirstnames] missing");
-				if (td.BillingAddress1.IsNotNullOrEmpty())
-					pList.Add("BillingAddress1", td.BillingAddress1.SubString(100));
+				if (cryptData.BillingAddress1.IsNotNullOrEmpty())
+					fields.Add("BillingAddress1", cryptData.BillingAddress1.SubString(100));
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingAddress1] missing");
-				if (td.BillingAddress2.IsNotNullOrEmpty())
-					pList.Add("BillingAddress2", td.BillingAddress2.SubString(100));
-				if (td.BillingCity.IsNotNullOrEmpty())
-					pList.Add("BillingCity", td.BillingCity.SubString(40));
+				if (cryptData.BillingAddress2.IsNotNullOrEmpty())
+					fields.Add("BillingAddress2", cryptData.BillingAddress2.SubString(100));
+				if (cryptData.BillingCity.IsNotNullOrEmpty())
+					fields.Add("BillingCity", cryptData.BillingCity.SubString(40));
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingCity] missing");
-				if (td.BillingPostCode.IsNotNullOrEmpty())
-					pList.Add("BillingPostcode", td.BillingPostCode.SubString(10));
+				if (cryptData.BillingPostCode.IsNotNullOrEmpty())
+					fields.Add("BillingPostcode", cryptData.BillingPostCode.SubString(10));
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingPostCode] missing");
-				if (td.BillingCountry.IsNotNullOrEmpty())
-					pList.Add("BillingCountry", td.BillingCountry);
+				if (cryptData.BillingCountry.IsNotNullOrEmpty())
+					fields.Add("BillingCountry", cryptData.BillingCountry);
 				else
 					throw new TorroZoSecurityException("SagePay: [BillingCountry] missing");
-				if (td.BillingState.IsNotNullOrEmpty())
-					pList.Add("BillingState", td.BillingState.SubString(2));
-				if (td.BillingPhone.IsNotNullOrEmpty())
-					pList.Add("BillingPhone", td.BillingPhone.SubString(20));
-				if (td.DeliverySurname.IsNotNullOrEmpty())
-					pList.Add("DeliverySurname", td.DeliverySurname.SubString(20));
+				if (cryptData.BillingState.IsNotNullOrEmpty())
+					fields.Add("BillingState", cryptData.BillingState.SubString(2));
+				if (cryptData.BillingPhone.IsNotNullOrEmpty())
+					fields.Add("BillingPhone", cryptData.BillingPhone.SubString(20));
+				if (cryptData.DeliverySurname.IsNotNullOrEmpty())
+					fields.Add("DeliverySurname", cryptData.DeliverySurname.SubString(20));
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliverySurname] missing");
-				if (td.DeliveryFirstnames.IsNotNullOrEmpty())
-					pList.Add("DeliveryFirstnames", td.DeliveryFirstnames.SubString(20));
+				if (cryptData.DeliveryFirstnames.IsNotNullOrEmpty())
+					fields.Add("DeliveryFirstnames", cryptData.DeliveryFirstnames.SubString(20));
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliveryFirstnames] missing");
-				if (td.DeliveryAddress1.IsNotNullOrEmpty())
-					pList.Add("DeliveryAddress1", td.DeliveryAddress1.SubString(100));
+				if (cryptData.DeliveryAddress1.IsNotNullOrEmpty())
+					fields.Add("DeliveryAddress1", cryptData.DeliveryAddress1.SubString(100));
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliveryAddress1] missing");
-				if (td.DeliveryAddress2.IsNotNullOrEmpty())
-					pList.Add("DeliveryAddress2", td.DeliveryAddress2.SubString(100));
-				if (td.DeliveryCity.IsNotNullOrEmpty())
-					pList.Add("DeliveryCity", td.DeliveryCity.SubString(40));
+				if (cryptData.DeliveryAddress2.IsNotNullOrEmpty())
+					fields.Add("DeliveryAddress2", cryptData.DeliveryAddress2.SubString(100));
+				if (cryptData.DeliveryCity.IsNotNullOrEmpty())
+					fields.Add("DeliveryCity", cryptData.DeliveryCity.SubString(40));
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliveryCity] missing");
-				if (td.DeliveryPostCode.IsNotNullOrEmpty())
-					pList.Add("DeliveryPostCode", td.DeliveryPostCode.SubString(10));
+				if (cryptData.DeliveryPostCode.IsNotNullOrEmpty())
+					fields.Add("DeliveryPostCode", cryptData.DeliveryPostCode.SubString(10));
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliveryPostCode] missing");
-				if (td.DeliveryCountry.IsNotNullOrEmpty())
-					pList.Add("DeliveryCountry", td.DeliveryCountry);
+				if (cryptData.DeliveryCountry.IsNotNullOrEmpty())
+					fields.Add("DeliveryCountry", cryptData.DeliveryCountry);
 				else
 					throw new TorroZoSecurityException("SagePay: [DeliveryCountry] missing");
-				if (td.DeliveryState.IsNotNullOrEmpty())
-					pList.Add("DeliveryState", td.DeliveryState.SubString(2));
-				if (td.DeliveryPhone.IsNotNullOrEmpty())
-					pList.Add("DeliveryPhone", td.DeliveryPhone.SubString(20));
-				if (td.Basket.IsNotNullOrEmpty())
-					pList.Add("Basket", td.Basket.SubString(7500));
+				if (cryptData.DeliveryState.IsNotNullOrEmpty())
+					fields.Add("DeliveryState", cryptData.DeliveryState.SubString(2));
+				if (cryptData.DeliveryPhone.IsNotNullOrEmpty())
+					fields.Add("DeliveryPhone", cryptData.DeliveryPhone.SubString(20));
+				if (cryptData.Basket.IsNotNullOrEmpty())
+					fields.Add("Basket", cryptData.Basket.SubString(7500));
 				// Only exactly 1 turns the flag on; any other value sends "0".
-				if (td.AllowGiftAid == 1)
-					pList.Add("AllowGiftAid", "1");
+				if (cryptData.AllowGiftAid == 1)
+					fields.Add("AllowGiftAid", "1");
 				else
-					pList.Add("AllowGiftAid", "0");
+					fields.Add("AllowGiftAid", "0");
 				// Values outside 1 to 3 fall back to "0", and the same holds for Apply3DSecure
 				// below.
-				if (td.ApplyAVSCV2 == 1)
-					pList.Add("ApplyAVSCV2", "1");
-				else if (td.ApplyAVSCV2 == 2)
-					pList.Add("ApplyAVSCV2", "2");
-				else if (td.ApplyAVSCV2 == 3)
-					pList.Add("ApplyAVSCV2", "3");
+				if (cryptData.ApplyAVSCV2 == 1)
+					fields.Add("ApplyAVSCV2", "1");
+				else if (cryptData.ApplyAVSCV2 == 2)
+					fields.Add("ApplyAVSCV2", "2");
+				else if (cryptData.ApplyAVSCV2 == 3)
+					fields.Add("ApplyAVSCV2", "3");
 				else
-					pList.Add("ApplyAVSCV2", "0");
-				if (td.Apply3DSecure == 1)
-					pList.Add("Apply3DSecure", "1");
-				else if (td.Apply3DSecure == 2)
-					pList.Add("Apply3DSecure", "2");
-				else if (td.Apply3DSecure == 3)
-					pList.Add("Apply3DSecure", "3");
+					fields.Add("ApplyAVSCV2", "0");
+				if (cryptData.Apply3DSecure == 1)
+					fields.Add("Apply3DSecure", "1");
+				else if (cryptData.Apply3DSecure == 2)
+					fields.Add("Apply3DSecure", "2");
+				else if (cryptData.Apply3DSecure == 3)
+					fields.Add("Apply3DSecure", "3");
 				else
-					pList.Add("Apply3DSecure", "0");
+					fields.Add("Apply3DSecure", "0");
 
 				// Values go in raw, neither encoded nor decoded; an ampersand inside a value is dropped,
 				// as it would start another field.
-				var crypt = pList.ToDictionary(p => p.Key, p => p.Value.Replace("&", string.Empty))
+				var crypt = fields.ToDictionary(p => p.Key, p => p.Value.Replace("&", string.Empty))
 					.ParseIntoQueryString(decode: false, encode: false);
 				// The key depends on IsProduction, so a test password never encrypts a live
 				// request; the leading "@" is prefixed to the encrypted text.

@@ -22,7 +22,7 @@ public enum ConditionComplex
 }
 
 [Flags]
-public enum PromotionCodeSta
+public enum PromotionCodeStatus
 {
     Valid = 10,
 }
