@@ -8,10 +8,10 @@ namespace TorroZo.Common.Addresses;
 /// </summary>
 public class GoogleGeoAddress : GeoAddress
 {
-    public GoogleGeoAddressMetry? Geometry { get; set; }
+    public GoogleGeoAddressGeometry? Geometry { get; set; }
 }
 
-public class GoogleGeoAddressMetry
+public class GoogleGeoAddressGeometry
 {
     public GoogleGeoAddressLocation? Location { get; set; }
 }
