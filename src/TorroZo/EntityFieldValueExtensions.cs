@@ -91,7 +91,7 @@ public static class EntityFieldValueExtensions {
           // default is parsed.
           if (typeof(T) == typeof(DateTime))
             return (T)Convert.ChangeType(value != null && value.DateTimeUtcValue.IsValidSqlDateTime()
-              ? value?.DateTimeUtcValue
+              ? value.DateTimeUtcValue
               : field.FieldDefaultValue.GetUtcDateTimeFromObjectValue(), typeof(T));
 
           break;
@@ -141,14 +141,14 @@ public static class EntityFieldValueExtensions {
         default:
           break;
         case EntityFieldType.CustomDisplay:
-          if (value is not null && value.LongStringValue.IsNotNullOrEmpty()) {
+          if (value.LongStringValue.IsNotNullOrEmpty()) {
             return (T)Convert.ChangeType(StringUtils.GetStringValueOrEmpty(value.LongStringValue), typeof(T));
           }
 
           break;
         case EntityFieldType.Datepicker: {
           if (typeof(T) == typeof(DateTime))
-            return (T)Convert.ChangeType(value?.DateTimeUtcValue, typeof(T));
+            return (T)Convert.ChangeType(value.DateTimeUtcValue, typeof(T));
           break;
         }
         case EntityFieldType.DropdownList:
@@ -158,7 +158,7 @@ public static class EntityFieldValueExtensions {
         case EntityFieldType.SingleCheckbox:
         case EntityFieldType.ColorSquares:
         case EntityFieldType.Swatches: {
-          if (value is not null && value.ShortStringValue.IsNotNullOrEmpty()) {
+          if (value.ShortStringValue.IsNotNullOrEmpty()) {
             // Array targets get the comma-split text, e.g. "red,,blue" gives two items.
             if (typeof(T).IsArray) {
               return (T)Convert.ChangeType(
@@ -178,7 +178,7 @@ public static class EntityFieldValueExtensions {
         }
         // Only matches when long text is present; otherwise no case applies and the default is
         // returned.
-        case EntityFieldType.FileUpload when value is not null && value.LongStringValue.IsNotNullOrEmpty(): {
+        case EntityFieldType.FileUpload when value.LongStringValue.IsNotNullOrEmpty(): {
           if (typeof(T).IsArray)
             return (T)Convert.ChangeType(
               value.LongStringValue.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries),
@@ -186,7 +186,7 @@ public static class EntityFieldValueExtensions {
           return (T)Convert.ChangeType(value.LongStringValue, typeof(T));
         }
         case EntityFieldType.MultilineTextbox or EntityFieldType.RichHTMLContent: {
-          if (value is not null && value.LongStringValue.IsNotNullOrEmpty()) {
+          if (value.LongStringValue.IsNotNullOrEmpty()) {
             return (T)Convert.ChangeType(value.LongStringValue, typeof(T));
           }
 
