@@ -22,7 +22,7 @@ public abstract class BaseAppConfig : IAppConfig
     /// <summary>
     /// Held only until PopulateCoreResourceConfig copies it into the public Logger property.
     /// </summary>
-    private readonly Microsoft.Extensions.Logging.ILogger? _logger;
+    private readonly ILogger? _logger;
 
     // ── Lazy Rest singletons for infrastructure connections ───────────────────
     private Rest? _rabbitMq;
@@ -35,7 +35,7 @@ public abstract class BaseAppConfig : IAppConfig
     // ── Public configuration properties ──────────────────────────────────────
 
     /// <summary>Microsoft ILogger injected at construction time. Null when not provided.</summary>
-    public Microsoft.Extensions.Logging.ILogger? Logger { get; set; }
+    public ILogger? Logger { get; set; }
 
     public OeDataConfig? DataConfig { get; set; }
     public OeStorageConfig? StorageConfig { get; set; }
@@ -169,7 +169,7 @@ public abstract class BaseAppConfig : IAppConfig
     /// <param name="coreApp">The TorroZo core application this config belongs to.</param>
     /// <param name="jsonConfig">Raw JSON configuration content.</param>
     /// <param name="logger">Optional Microsoft ILogger.</param>
-    protected BaseAppConfig(CoreApp coreApp, string jsonConfig, Microsoft.Extensions.Logging.ILogger? logger = null)
+    protected BaseAppConfig(CoreApp coreApp, string jsonConfig, ILogger? logger = null)
     {
         // Stored first because PopulateCoreResourceConfig publishes it to Logger at the end.
         _logger = logger;
